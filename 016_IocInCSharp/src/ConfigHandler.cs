@@ -1,0 +1,51 @@
+using System.Configuration;
+using System.Xml;
+
+namespace IocInCSharp
+{
+    /// <summary>
+    /// handle config file content
+    /// </summary>
+    public class ConfigHandler : IConfigurationSectionHandler
+    {
+        /// <summary>
+        /// Builds the section once; each child element of the section becomes one ObjectInfo, kept
+        /// in document order.
+        /// </summary>
+        public object Create(object parent, object configContext,XmlNode section)
+        {
+            // root element 
+            ConfigInfo config = new ConfigInfo();
+
+            foreach (XmlNode childNode in section.ChildNodes)
+            {
+                // object
+                ObjectInfo objectInfo = new ObjectInfo();
+
+                // A missing attribute gives null, so the cast and Value throw and the whole
+                // section fails to load.
+                objectInfo.name         = (childNode.Attributes["name"] as XmlNode).Value;
+                objectInfo.assemblyName = (childNode.Attributes["assembly"] as XmlNode).Value;
+                objectInfo.typeName     = (childNode.Attributes["typeName"] as XmlNode).Value;
+
+                // Every child of an object element is read as a property, so comments or text
+                // nodes inside it would also need these attributes.
+                foreach(XmlNode propChildNode in childNode)
+                {
+                    // property
+                    PropertyInfo propInfo = new PropertyInfo();
+
+                    propInfo.propertyName = (propChildNode.Attributes["name"] as XmlNode).Value;
+                    propInfo.assemblyName = (propChildNode.Attributes["assembly"] as XmlNode).Value;
+                    propInfo.typeName     = (propChildNode.Attributes["typeName"] as XmlNode).Value;
+
+                    objectInfo.properties.Add(propInfo);
+                }
+
+                // Duplicate names are all kept; lookup later returns only the first.
+                config.Objects.Add(objectInfo);
+            }
+            return config;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+namespace Spring.Collections;
+
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+
+public class QueryableList<T> : List<T>, IQueryable, IEnumerable
+{
+	public Type ElementType => typeof(T);
+
+	/// <summary>
+	/// Each access wraps the list anew, so queries see its current contents.
+	/// </summary>
+	public Expression Expression => this.AsQueryable().Expression;
+
+	public IQueryProvider Provider => this.AsQueryable().Provider;
+}

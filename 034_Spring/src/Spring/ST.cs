@@ -1,0 +1,9 @@
+namespace Spring
+{
+    /// <summary>
+    /// 常用类型缩写
+    /// </summary>
+    public class ST : SystemTypes
+    {
+    }
+}

@@ -1,0 +1,156 @@
+using System.Text;
+
+namespace Spring
+{
+    public class SimplePinyin
+    {
+        /// <summary>
+        /// Builds one output character per UTF-16 char, so a surrogate pair yields two entries and
+        /// an empty string yields an empty result.
+        /// </summary>
+        public static string GetPYWord(string word)
+        {
+            string pyword = "";
+            string newWord = word;
+            for (int i = 0; i < newWord.Length; i++)
+            {
+                char c = newWord[i];
+                pyword += GetPYChar(c.ToString());
+            }
+            return pyword;
+        }
+
+        private static string GetPYChar(string c)
+        {
+            byte[] array = new byte[2];
+            // Encoding.Unicode is little-endian, so array[0] is the low byte; for U+4E2D the bytes
+            // are 0x2D, 0x4E and i becomes 45*256+78 = 11598.
+            array = System.Text.Encoding.Unicode.GetBytes(c);
+            // Throws IndexOutOfRangeException for an empty string, but GetPYWord always passes
+            // exactly one char.
+            int i = array[0] * 256 + array[1];
+            // The comparisons run in ascending order, so each branch covers the range from the
+            // previous threshold up to its own; i values 0 to 45216 and 55290 upward both give
+            // "*".
+            if (i < 45217)
+            {
+                return "*";
+            }
+            else if (i < 45253)
+            {
+                return "a";
+            }
+            else if (i < 45761)
+            {
+                return "b";
+            }
+            else if (i < 46318)
+            {
+                return "c";
+            }
+            else if (i < 46826)
+            {
+
+                return "d";
+            }
+            else if (i < 47010)
+            {
+
+                return "e";
+            }
+            else if (i < 47297)
+            {
+
+                return "f";
+            }
+            else if (i < 47614)
+            {
+
+                return "g";
+            }
+            else if (i < 48119)
+            {
+
+                return "h";
+            }
+            else if (i < 49062)
+            {
+
+                return "j";
+            }
+            else if (i < 49324)
+            {
+
+                return "k";
+            }
+            else if (i < 49896)
+            {
+
+                return "l";
+            }
+            else if (i < 50371)
+            {
+
+                return "m";
+            }
+            else if (i < 50614)
+            {
+
+                return "n";
+            }
+            else if (i < 50622)
+            {
+
+                return "o";
+            }
+            else if (i < 50906)
+            {
+
+                return "p";
+            }
+            else if (i < 51387)
+            {
+
+                return "q";
+            }
+            else if (i < 51446)
+            {
+
+                return "r";
+            }
+            else if (i < 52218)
+            {
+
+                return "s";
+            }
+            else if (i < 52698)
+            {
+
+                return "t";
+            }
+            else if (i < 52980)
+            {
+
+                return "w";
+            }
+            else if (i < 53689)
+            {
+
+                return "x";
+            }
+            else if (i < 54481)
+            {
+
+                return "y";
+            }
+            else if (i < 55290)
+            {
+
+                return "z";
+            }
+            return "*";
+        }
+
+
+    }
+}
