@@ -3,7 +3,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
-using Controllers;
+using KMS.Web.Controllers;
 using log4net;
 using log4net.Config;
 
@@ -17,7 +17,7 @@ namespace MvcWebApp
 	        XmlConfigurator.Configure();
 
             //MVC集成Spring.NET
-            ControllerBuilder.Current.SetControllerFactory(typeof(SpringControllerFactory));
+            ControllerBuilder.Current.SetControllerFactory(typeof(ControllerFactory));
 
             // Routes are registered after the controller factory is set, so routed requests get
             // controllers from Spring.NET.

@@ -1,4 +1,4 @@
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Spring.Objects.Factory;
 using Spring.Objects.Factory.Support;
 using SalesManagementSystem.Infrastructure;

@@ -23,11 +23,9 @@ namespace Spring
         private static string GetPYChar(string c)
         {
             byte[] array = new byte[2];
-            // Encoding.Unicode is little-endian, so array[0] is the low byte; for U+4E2D the bytes
-            // are 0x2D, 0x4E and i becomes 45*256+78 = 11598.
-            array = System.Text.Encoding.Unicode.GetBytes(c);
-            // Throws IndexOutOfRangeException for an empty string, but GetPYWord always passes
-            // exactly one char.
+            // GB2312 puts the lead byte first; for 中 the bytes are 0xD6, 0xD0 and i becomes 54992.
+            array = Encs.GB2312.GetBytes(c);
+            // A char GB2312 writes in one byte (ASCII) throws IndexOutOfRangeException here.
             int i = array[0] * 256 + array[1];
             // The comparisons run in ascending order, so each branch covers the range from the
             // previous threshold up to its own; i values 0 to 45216 and 55290 upward both give

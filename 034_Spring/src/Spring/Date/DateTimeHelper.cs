@@ -158,8 +158,7 @@ namespace Spring.Date
         {
             get
             {
-                // Start minus End is negative for a normal forward range.
-                return ( Start - End).TotalDays;
+                return (End - Start).TotalDays;
             }
         }
         public List<DateTime> GetDaysBetween()

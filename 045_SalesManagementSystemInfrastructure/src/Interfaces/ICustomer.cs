@@ -1,0 +1,7 @@
+namespace SalesManagementSystem.Infrastructure.Interfaces
+{
+    public interface ICustomer
+    {
+        void SendMessage(string message);
+    }
+}

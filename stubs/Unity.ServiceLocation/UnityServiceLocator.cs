@@ -1,0 +1,27 @@
+// Stand-in for UnityServiceLocator (Unity.ServiceLocation, not served): an IServiceLocator over a Unity container.
+using System;
+using System.Collections.Generic;
+using CommonServiceLocator;
+
+namespace Unity
+{
+    public class UnityServiceLocator : ServiceLocatorImplBase
+    {
+        private readonly IUnityContainer _container;
+
+        public UnityServiceLocator(IUnityContainer container)
+        {
+            _container = container;
+        }
+
+        protected override object DoGetInstance(Type serviceType, string key)
+        {
+            return _container.Resolve(serviceType, key);
+        }
+
+        protected override IEnumerable<object> DoGetAllInstances(Type serviceType)
+        {
+            return _container.ResolveAll(serviceType);
+        }
+    }
+}
