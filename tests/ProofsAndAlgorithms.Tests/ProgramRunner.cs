@@ -33,6 +33,7 @@ namespace ProofsAndAlgorithms.Tests
                 WorkingDirectory = workDir ?? Path.GetDirectoryName(exePath),
             };
             info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            info.EnvironmentVariables["LANG"] = "C.UTF-8";
             return Process.Start(info);
         }
 

@@ -119,8 +119,9 @@ namespace ProofsAndAlgorithms.Tests
         {
             var list = new QueryableList<int> { 1, 2, 3 };
             IQueryable query = list;
+            var typed = query.Provider.CreateQuery<int>(query.Expression);
             list.Add(4);
-            Assert.Equal(new[] { 3, 4 }, query.Cast<int>().Where(x => x > 2).ToArray());
+            Assert.Equal(new[] { 3, 4 }, typed.Where(x => x > 2).ToArray());
         }
 
         [Fact]

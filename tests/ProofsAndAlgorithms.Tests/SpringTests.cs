@@ -1,0 +1,179 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using AopAlliance.Intercept;
+using log4net;
+using log4net.Appender;
+using log4net.Config;
+using Org.Company.BusinessLogic;
+using Org.Company.BusinessLogic.DataObjects;
+using Org.Company.BusinessLogic.PermissionManagement;
+using Spring.Aop.Framework;
+using Spring.Context.Support;
+using Spring.Objects.Factory;
+using SpringDotNETExample;
+using TestThrowAdvice;
+using Xunit;
+
+namespace ProofsAndAlgorithms.Tests
+{
+    public class SpringTests
+    {
+        static string[] Lines(string output) =>
+            output.Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l != "").ToArray();
+
+        [Fact]
+        public void HelloExampleGreetsTheFriend()
+        {
+            Assert.Equal("Hello Friend!", ProgramRunner.Run(ProgramRunner.Exe("022_SpringDotNETExample", "SpringDotNETExample.exe")).Trim());
+        }
+
+        [Fact]
+        public void ApplicationExampleDeniesBobTwiceAndLetsAliceThrough()
+        {
+            using (var p = ProgramRunner.Start(ProgramRunner.Exe("026_ApplicationExample", "ApplicationExample.exe")))
+            {
+                var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                Assert.Equal(new[] { "Missing permission for Bob.", "Missing permission for Bob." }, Lines(output));
+                Assert.Equal(0, p.ExitCode);
+            }
+        }
+
+        [Fact]
+        public void ThrowAdviceLogsTheExceptionThenTheProgramCatchesIt()
+        {
+            var lines = Lines(ProgramRunner.Run(ProgramRunner.Exe("035_TestThrowAdvice", "TestThrowAdvice.exe")));
+            Assert.Equal("Hello, Taylor", lines[0]);
+            Assert.EndsWith("INFO  TestThrowAdvice.SomeThrowAdvice - 记录异常", lines[1]);
+            Assert.Equal("System.Exception: 发生异常...", lines[2]);
+            Assert.Equal("发生异常...", lines.Last());
+        }
+
+        [Theory]
+        [InlineData("ReadCustomer, WriteCustomer", "ReadCustomer|WriteCustomer")]
+        [InlineData("ReadCustomer,", "ReadCustomer|")]
+        [InlineData("", "")]
+        public void PermissionAttributeSplitsOnCommasAndTrims(string text, string expected)
+        {
+            Assert.Equal(expected, string.Join("|", new PermissionAttribute(text).GetNeededPermissions()));
+        }
+
+        [Theory]
+        [InlineData("SpringTestRead", "springtestread", false)]
+        [InlineData("SpringTestRead", "SpringTestRead, SpringTestUnknown", true)]
+        [InlineData("SpringTestRead", "SpringTestRead,", true)]
+        [InlineData("SpringTestRead", "SpringTestRead, SpringTestWrite", true)]
+        public void PermissionLogicGrantsOnlyWhatTheUserHolds(string granted, string needed, bool denied)
+        {
+            var user = new User { Name = "U" };
+            PermissionLogic.Instance.AddPermission(user, granted);
+            PermissionLogic.Instance.AddPermission(new User { Name = "Other" }, "SpringTestWrite");
+            var check = Record.Exception(() =>
+                PermissionLogic.Instance.CheckPermissionsForUser(user, new PermissionAttribute(needed).GetNeededPermissions()));
+            if (denied)
+                Assert.IsType<MissingPermissionException>(check);
+            else
+                Assert.Null(check);
+        }
+
+        [Fact]
+        public void ProxyChecksTheClassMethodsPermissionsAndPassesExceptionsUnwrapped()
+        {
+            var logic = new BusinessLogicFactory().CreateCustomerBusinessLogic();
+            var reader = new User { Name = "Reader" };
+            PermissionLogic.Instance.AddPermission(reader, "ReadCustomer");
+            UserProvider.CurrentUser = reader;
+            Assert.Null(logic.ReadCustomer(Guid.NewGuid()));
+            Assert.Throws<MissingPermissionException>(() => logic.CreateNewCustomer());
+            UserProvider.CurrentUser = null;
+            Assert.Throws<ArgumentNullException>(() => logic.ReadCustomer(Guid.NewGuid()));
+        }
+
+        class Recorder : IMethodInterceptor
+        {
+            public string Name;
+            public List<string> Log;
+            public object Invoke(IMethodInvocation invocation)
+            {
+                Log.Add(Name + ">" + invocation.Method.DeclaringType.Name);
+                var result = invocation.Proceed();
+                Log.Add("<" + Name);
+                return result;
+            }
+        }
+
+        [Fact]
+        public void AdviceRunsInTheOrderAddedAroundTheTarget()
+        {
+            var log = new List<string>();
+            var factory = new ProxyFactory(new WorldSayHello());
+            factory.AddAdvice(new Recorder { Name = "A", Log = log });
+            factory.AddAdvice(new Recorder { Name = "B", Log = log });
+            var hello = (ISayHello)factory.GetProxy();
+            Assert.Equal("Hello Friend!", hello.SayHello);
+            Assert.Equal(new[] { "A>WorldSayHello", "B>WorldSayHello", "<B", "<A" }, log);
+        }
+
+        class Thrower : IHello
+        {
+            public Exception Error;
+            public void Hello(string name) { throw Error; }
+        }
+
+        [Theory]
+        [InlineData(typeof(FileNotFoundException), "文件没有找到...")]
+        [InlineData(typeof(InvalidOperationException), "记录异常")]
+        public void ThrowsAdviceTakesTheClosestOverloadAndRethrows(Type errorType, string logged)
+        {
+            var memory = new MemoryAppender();
+            BasicConfigurator.Configure(LogManager.GetRepository(typeof(SomeThrowAdvice).Assembly), memory);
+            var error = (Exception)Activator.CreateInstance(errorType);
+            var factory = new ProxyFactory(new Thrower { Error = error });
+            factory.AddAdvice(new SomeThrowAdvice());
+            var caught = Record.Exception(() => ((IHello)factory.GetProxy()).Hello("x"));
+            Assert.Same(error, caught);
+            var events = memory.GetEvents();
+            Assert.Equal(logged, Assert.Single(events).RenderedMessage);
+            Assert.Same(error, events[0].ExceptionObject);
+        }
+
+        [Fact]
+        public void ContextWiresValuesConstructorsRefsAndLists()
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, @"<objects xmlns='http://www.springframework.net'>
+  <object id='customer' type='Org.Company.BusinessLogic.DataObjects.Customer, Org.Company.BusinessLogic'>
+    <property name='Id' value='6f9619ff-8b86-d011-b42d-00c04fc964ff'/><property name='Name' value='Doe'/>
+  </object>
+  <object id='user' type='Org.Company.BusinessLogic.DataObjects.User, Org.Company.BusinessLogic' singleton='false'/>
+  <object id='permission' type='Org.Company.BusinessLogic.PermissionManagement.PermissionAttribute, Org.Company.BusinessLogic'>
+    <constructor-arg value='ReadCustomer, WriteCustomer'/>
+  </object>
+  <object id='speaker' type='TestThrowAdvice.HelloSpeaker, TestThrowAdvice'/>
+  <object id='advice' type='TestThrowAdvice.SomeThrowAdvice, TestThrowAdvice'/>
+  <object id='proxy' type='Spring.Aop.Framework.ProxyFactoryObject, Spring.Aop'>
+    <property name='Target' ref='speaker'/>
+    <property name='InterceptorNames'><list><value>advice</value></list></property>
+  </object>
+</objects>");
+            try
+            {
+                var context = new XmlApplicationContext(file);
+                var customer = (Customer)context["customer"];
+                Assert.Equal(new Guid("6f9619ff-8b86-d011-b42d-00c04fc964ff"), customer.Id);
+                Assert.Equal("Doe", customer.Name);
+                Assert.Same(customer, context.GetObject("customer"));
+                Assert.NotSame(context["user"], context["user"]);
+                Assert.Equal(new[] { "ReadCustomer", "WriteCustomer" }, ((PermissionAttribute)context["permission"]).GetNeededPermissions());
+                var proxy = context["proxy"];
+                Assert.IsAssignableFrom<IHello>(proxy);
+                Assert.IsNotType<HelloSpeaker>(proxy);
+                var missing = Assert.Throws<NoSuchObjectDefinitionException>(() => context.GetObject("nobody"));
+                Assert.Contains("'nobody'", missing.Message);
+            }
+            finally { File.Delete(file); }
+        }
+    }
+}
