@@ -118,10 +118,9 @@ namespace ProofsAndAlgorithms.Tests
         public void QueryableListAnswersLinqOverItsCurrentContents()
         {
             var list = new QueryableList<int> { 1, 2, 3 };
-            IQueryable query = list;
-            var typed = query.Provider.CreateQuery<int>(query.Expression);
+            var typed = list.Cast<int>().Where(x => x > 2);
             list.Add(4);
-            Assert.Equal(new[] { 3, 4 }, typed.Where(x => x > 2).ToArray());
+            Assert.Equal(new[] { 3, 4 }, typed.ToArray());
         }
 
         [Fact]
