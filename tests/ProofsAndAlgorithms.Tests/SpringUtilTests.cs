@@ -90,6 +90,7 @@ namespace ProofsAndAlgorithms.Tests
         [InlineData("啊", "a")]
         [InlineData("座", "z")]
         [InlineData("亍", "*")]
+        [InlineData("中a", "z*")]
         public void PinyinInitialsOfChineseText(string word, string initials)
         {
             Assert.Equal(initials, SimplePinyin.GetPYWord(word));

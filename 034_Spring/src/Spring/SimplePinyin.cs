@@ -24,8 +24,9 @@ namespace Spring
         {
             byte[] array = new byte[2];
             // GB2312 puts the lead byte first; for 中 the bytes are 0xD6, 0xD0 and i becomes 54992.
-            array = Encs.GB2312.GetBytes(c);
-            // A char GB2312 writes in one byte (ASCII) throws IndexOutOfRangeException here.
+            // A char GB2312 writes in one byte (ASCII) leaves array[1] at 0, so it falls under the
+            // first threshold.
+            Encs.GB2312.GetBytes(c, 0, c.Length, array, 0);
             int i = array[0] * 256 + array[1];
             // The comparisons run in ascending order, so each branch covers the range from the
             // previous threshold up to its own; i values 0 to 45216 and 55290 upward both give
