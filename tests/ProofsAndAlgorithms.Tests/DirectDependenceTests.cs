@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using DirectDependence.BusinessLayer;
 using DirectDependence.FacadeLayer;
 using Xunit;
@@ -14,11 +13,8 @@ namespace ProofsAndAlgorithms.Tests
         [InlineData(10, "Adding new customer ID\nAdded new Customer Id :10\n")]
         public void DoProcessingWorkAddsOnlyIdsFromTen(int id, string expected)
         {
-            var saved = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { new DoWork().DoProcessingWork(id); } finally { Console.SetOut(saved); }
-            Assert.Equal(expected.Replace("\n", Environment.NewLine), output.ToString());
+            var output = ProgramRunner.Capture(() => new DoWork().DoProcessingWork(id));
+            Assert.Equal(expected.Replace("\n", Environment.NewLine), output);
         }
 
         [Fact]

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.IO;
 using System.Linq;
 using System.Xml;
 using IocInCSharp;
@@ -56,12 +55,8 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void SayHelloWithoutGeneratorSaysSo()
         {
-            var saved = Console.Out;
-            var output = new StringWriter();
-            Console.SetOut(output);
-            try { new SayHello().SayHelloTo("jdoe"); }
-            finally { Console.SetOut(saved); }
-            Assert.Equal("Client.hello is not initialized", output.ToString().Trim());
+            var output = ProgramRunner.Capture(() => new SayHello().SayHelloTo("jdoe"));
+            Assert.Equal("Client.hello is not initialized", output.Trim());
         }
 
         [Fact]

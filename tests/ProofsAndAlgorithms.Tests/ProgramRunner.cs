@@ -64,6 +64,16 @@ namespace ProofsAndAlgorithms.Tests
             throw new InvalidOperationException("ended before '" + text + "': " + seen + p.StandardError.ReadToEnd());
         }
 
+        /// <summary>Runs the action in this process and returns what it wrote to the console.</summary>
+        public static string Capture(Action action)
+        {
+            var saved = Console.Out;
+            var output = new StringWriter();
+            Console.SetOut(output);
+            try { action(); } finally { Console.SetOut(saved); }
+            return output.ToString();
+        }
+
         public static void Stop(Process p)
         {
             if (!p.HasExited) p.Kill();

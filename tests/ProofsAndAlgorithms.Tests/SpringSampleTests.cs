@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using SpringSample.BusinessLayer;
 using SpringSample.DataLayer;
 using SpringSample.FacadeLayer;
@@ -10,14 +9,7 @@ namespace ProofsAndAlgorithms.Tests
     [Collection("Console")]
     public class SpringSampleTests
     {
-        static string Run(Action action)
-        {
-            var old = Console.Out;
-            var sw = new StringWriter();
-            Console.SetOut(sw);
-            try { action(); } finally { Console.SetOut(old); }
-            return sw.ToString().Replace("\r", "");
-        }
+        static string Run(Action action) => ProgramRunner.Capture(action).Replace("\r", "");
 
         [Theory]
         [InlineData(10, "Adding new customer ID\nAdded new Customer Id :10\n")]
