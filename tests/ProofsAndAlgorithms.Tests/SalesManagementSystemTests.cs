@@ -34,52 +34,52 @@ namespace ProofsAndAlgorithms.Tests
         public void ButtonSendsTheMessageThroughTheChosenContainer()
         {
             var xvfb = StartXvfb();
-            var output = new StringWriter();
-            var oldOut = Console.Out;
             var boxes = new ArrayList();
             Exception error = null;
+            string output;
             try
             {
-                Console.SetOut(output);
-                var ui = new Thread(() =>
+                output = ProgramRunner.Capture(() =>
                 {
-                    var form = new frmMain();
-                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
-                    timer.Tick += (s, e) =>
+                    var ui = new Thread(() =>
                     {
-                        foreach (Form open in new ArrayList(Application.OpenForms))
-                            if (open != form) { boxes.Add(CommonBootStrapper.Locator.GetType().Name); open.Close(); }
-                    };
-                    form.Shown += (s, e) =>
-                    {
-                        try
+                        var form = new frmMain();
+                        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                        timer.Tick += (s, e) =>
                         {
-                            timer.Start();
-                            var button = (Button)form.Controls["btnSendMessage"];
-                            button.PerformClick();
-                            ((ComboBox)form.Controls["cmbContainers"]).SelectedIndex = 1;
-                            button.PerformClick();
-                        }
-                        catch (Exception ex) { error = ex; }
-                        timer.Stop();
-                        form.Close();
-                    };
-                    Application.Run(form);
+                            foreach (Form open in new ArrayList(Application.OpenForms))
+                                if (open != form) { boxes.Add(CommonBootStrapper.Locator.GetType().Name); open.Close(); }
+                        };
+                        form.Shown += (s, e) =>
+                        {
+                            try
+                            {
+                                timer.Start();
+                                var button = (Button)form.Controls["btnSendMessage"];
+                                button.PerformClick();
+                                ((ComboBox)form.Controls["cmbContainers"]).SelectedIndex = 1;
+                                button.PerformClick();
+                            }
+                            catch (Exception ex) { error = ex; }
+                            timer.Stop();
+                            form.Close();
+                        };
+                        Application.Run(form);
+                    });
+                    ui.SetApartmentState(ApartmentState.STA);
+                    ui.Start();
+                    Assert.True(ui.Join(60000), "the window did not close");
                 });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.Start();
-                Assert.True(ui.Join(60000), "the window did not close");
             }
             finally
             {
-                Console.SetOut(oldOut);
                 xvfb.Kill();
                 xvfb.WaitForExit();
             }
             Assert.Null(error);
             Assert.Equal(new[] { "UnityServiceLocator", "SpringServiceLocator" }, boxes.ToArray());
             Assert.Equal("GoldenCustomer received: This is me." + Environment.NewLine
-                + "GoldenCustomer received: This is me." + Environment.NewLine, output.ToString());
+                + "GoldenCustomer received: This is me." + Environment.NewLine, output);
         }
 
         /// <summary>Starts Xvfb on a free display and points this process's WinForms at it.</summary>
