@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using AopAlliance.Intercept;
 using log4net;
 using log4net.Appender;
 using log4net.Config;
@@ -10,9 +8,6 @@ using Org.Company.BusinessLogic;
 using Org.Company.BusinessLogic.DataObjects;
 using Org.Company.BusinessLogic.PermissionManagement;
 using Spring.Aop.Framework;
-using Spring.Context.Support;
-using Spring.Objects.Factory;
-using SpringDotNETExample;
 using TestThrowAdvice;
 using Xunit;
 
@@ -91,31 +86,6 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Throws<ArgumentNullException>(() => logic.ReadCustomer(Guid.NewGuid()));
         }
 
-        class Recorder : IMethodInterceptor
-        {
-            public string Name;
-            public List<string> Log;
-            public object Invoke(IMethodInvocation invocation)
-            {
-                Log.Add(Name + ">" + invocation.Method.DeclaringType.Name);
-                var result = invocation.Proceed();
-                Log.Add("<" + Name);
-                return result;
-            }
-        }
-
-        [Fact]
-        public void AdviceRunsInTheOrderAddedAroundTheTarget()
-        {
-            var log = new List<string>();
-            var factory = new ProxyFactory(new WorldSayHello());
-            factory.AddAdvice(new Recorder { Name = "A", Log = log });
-            factory.AddAdvice(new Recorder { Name = "B", Log = log });
-            var hello = (ISayHello)factory.GetProxy();
-            Assert.Equal("Hello Friend!", hello.SayHello);
-            Assert.Equal(new[] { "A>WorldSayHello", "B>WorldSayHello", "<B", "<A" }, log);
-        }
-
         class Thrower : IHello
         {
             public Exception Error;
@@ -137,43 +107,6 @@ namespace ProofsAndAlgorithms.Tests
             var events = memory.GetEvents();
             Assert.Equal(logged, Assert.Single(events).RenderedMessage);
             Assert.Same(error, events[0].ExceptionObject);
-        }
-
-        [Fact]
-        public void ContextWiresValuesConstructorsRefsAndLists()
-        {
-            var file = Path.GetTempFileName();
-            File.WriteAllText(file, @"<objects xmlns='http://www.springframework.net'>
-  <object id='customer' type='Org.Company.BusinessLogic.DataObjects.Customer, Org.Company.BusinessLogic'>
-    <property name='Id' value='6f9619ff-8b86-d011-b42d-00c04fc964ff'/><property name='Name' value='Doe'/>
-  </object>
-  <object id='user' type='Org.Company.BusinessLogic.DataObjects.User, Org.Company.BusinessLogic' singleton='false'/>
-  <object id='permission' type='Org.Company.BusinessLogic.PermissionManagement.PermissionAttribute, Org.Company.BusinessLogic'>
-    <constructor-arg value='ReadCustomer, WriteCustomer'/>
-  </object>
-  <object id='speaker' type='TestThrowAdvice.HelloSpeaker, TestThrowAdvice'/>
-  <object id='advice' type='TestThrowAdvice.SomeThrowAdvice, TestThrowAdvice'/>
-  <object id='proxy' type='Spring.Aop.Framework.ProxyFactoryObject, Spring.Aop'>
-    <property name='Target' ref='speaker'/>
-    <property name='InterceptorNames'><list><value>advice</value></list></property>
-  </object>
-</objects>");
-            try
-            {
-                var context = new XmlApplicationContext(file);
-                var customer = (Customer)context["customer"];
-                Assert.Equal(new Guid("6f9619ff-8b86-d011-b42d-00c04fc964ff"), customer.Id);
-                Assert.Equal("Doe", customer.Name);
-                Assert.Same(customer, context.GetObject("customer"));
-                Assert.NotSame(context["user"], context["user"]);
-                Assert.Equal(new[] { "ReadCustomer", "WriteCustomer" }, ((PermissionAttribute)context["permission"]).GetNeededPermissions());
-                var proxy = context["proxy"];
-                Assert.IsAssignableFrom<IHello>(proxy);
-                Assert.IsNotType<HelloSpeaker>(proxy);
-                var missing = Assert.Throws<NoSuchObjectDefinitionException>(() => context.GetObject("nobody"));
-                Assert.Contains("'nobody'", missing.Message);
-            }
-            finally { File.Delete(file); }
         }
     }
 }

@@ -43,6 +43,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.True(day.In(new DateTime(2024, 2, 29, 23, 59, 59)));
             Assert.False(day.In(new DateTime(2024, 3, 1)));
             Assert.False(day.In(new DateTime(2024, 2, 28, 23, 59, 59)));
+            Assert.Equal(new DateTime(2024, 2, 29, 13, 5, 0), new DateTime(2024, 2, 29, 13, 5, 30).GetThisMinute().Start);
         }
 
         [Fact]
@@ -53,6 +54,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal(new DateTime(2024, 2, 29, 23, 59, 59), month.End);
             Assert.False(month.In(new DateTime(2024, 3, 1)));
             Assert.Equal(1, month.MonthBetween());
+            Assert.Equal(new DateTime(2024, 3, 31, 23, 59, 59), month.AddMonth(1).End);
         }
 
         [Theory]
@@ -77,10 +79,13 @@ namespace ProofsAndAlgorithms.Tests
         public void SliceSplitsByDayAndCountsItsDays()
         {
             var slice = new TimeSlice(new DateTime(2024, 1, 1, 10, 0, 0), new DateTime(2024, 1, 3));
-            Assert.Equal(new[] { slice.Start, new DateTime(2024, 1, 2), slice.End, slice.End }, slice.SpiltByDay());
+            Assert.Equal(new[] { slice.Start, new DateTime(2024, 1, 2), slice.End }, slice.SpiltByDay());
             var days = slice.GetDays();
             Assert.Equal(2, days.Count);
             Assert.Equal(new Day(new DateTime(2024, 1, 2), new DateTime(2024, 1, 3)), days[1]);
+            var week = new DateTime(2024, 2, 28).GetThisWeek().GetDays();
+            Assert.Equal(7, week.Count);
+            Assert.Equal(new Day(new DateTime(2024, 3, 3), new DateTime(2024, 3, 3, 23, 59, 59)), week[6]);
             Assert.Equal(new[] { new DateTime(2024, 1, 1), new DateTime(2024, 1, 2) }, slice.GetDaysBetween());
             Assert.Equal(1.5833, slice.Days, 4);
         }

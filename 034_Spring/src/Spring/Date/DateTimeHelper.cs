@@ -16,13 +16,9 @@ namespace Spring.Date
             DateTime start = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59);
             return new Day(end, start);
         }
-        /// <summary>
-        /// The range runs from the day's midnight to the end of the current minute, not from the
-        /// start of that minute.
-        /// </summary>
         public static Day GetThisMinute(this DateTime date)
         {
-            DateTime end = RemoveTime(date);
+            DateTime end = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 0);
             DateTime start = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 59);
             return new Day(end, start);
         }
@@ -174,7 +170,7 @@ namespace Spring.Date
         }
         /// <summary>
         /// The result starts with Start itself, then each following midnight, and finishes with
-        /// End. A date equal to End is added twice: once as a midnight and once as the end.
+        /// End.
         /// </summary>
         public List<DateTime> SpiltByDay()
         {
@@ -185,7 +181,7 @@ namespace Spring.Date
             while (true)
             {
                 now = now.AddDays(1);
-                if (now > End)
+                if (now >= End)
                 {
                     now = End;
                     result.Add(now);
@@ -209,7 +205,7 @@ namespace Spring.Date
                 // Steps count from Start, not from whole minutes, so with seconds in Start the
                 // points fall at those seconds.
                 now = now.AddMinutes(1);
-                if (now > End)
+                if (now >= End)
                 {
                     now = End;
                     result.Add(now);
@@ -227,8 +223,7 @@ namespace Spring.Date
         {
             List<DateTime> days = SpiltByDay();
             List<Day> result = new List<Day>();
-            // Count - 2 skips the pair ending at End, so the final partial day is never returned.
-            for(var i = 0; i < days.Count - 2; i++)
+            for(var i = 0; i < days.Count - 1; i++)
             {
                 result.Add(new Day( days[i], days[i + 1]));
             }
@@ -238,7 +233,7 @@ namespace Spring.Date
         {
             List<DateTime> days = SpiltByMinute();
             List<Minute> result = new List<Minute>();
-            for (var i = 0; i < days.Count - 2; i++)
+            for (var i = 0; i < days.Count - 1; i++)
             {
                 result.Add(new Minute(days[i], days[i + 1]));
             }
@@ -313,9 +308,7 @@ namespace Spring.Date
         }
         public Month AddMonth(int month)
         {
-            // AddMonths clamps to the month's length, so the last day can end up earlier, e.g. Jan
-            // 31 plus 1 month gives Feb 28 or 29.
-            return new Month(this.Start.AddMonths(month), this.End.AddMonths(month));
+            return this.Start.AddMonths(month).GetThisMonth();
         }
     }
     public class Year : TimeSlice
