@@ -1,9 +1,7 @@
 // Stand-in for Spring.NET's ContextRegistry and its configuration section handlers (Spring.Core).
-using System;
 using System.Configuration;
 using System.Linq;
 using System.Xml;
-using Spring.Objects.Factory.Support;
 
 namespace Spring.Context.Support
 {
@@ -21,21 +19,17 @@ namespace Spring.Context.Support
     }
 
     /// <summary>
-    /// Handler of &lt;context [type="..."]&gt;&lt;resource uri="..."/&gt;...&lt;/context&gt;: makes the context from the
-    /// resources, an XmlApplicationContext unless a type with a (params string[]) constructor is named.
+    /// Handler of &lt;context&gt;&lt;resource uri="..."/&gt;...&lt;/context&gt;: makes an XmlApplicationContext from the
+    /// resources.
     /// </summary>
     public class ContextHandler : IConfigurationSectionHandler
     {
         public object Create(object parent, object configContext, XmlNode section)
         {
-            var locations = section.ChildNodes.OfType<XmlElement>()
+            return new XmlApplicationContext(section.ChildNodes.OfType<XmlElement>()
                 .Where(e => e.LocalName == "resource")
                 .Select(e => e.GetAttribute("uri"))
-                .ToArray();
-            var type = ((XmlElement)section).GetAttribute("type");
-            if (type == "")
-                return new XmlApplicationContext(locations);
-            return Activator.CreateInstance(TypeResolver.Resolve(type), new object[] { locations });
+                .ToArray());
         }
     }
 

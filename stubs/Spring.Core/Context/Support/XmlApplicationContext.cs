@@ -26,7 +26,7 @@ namespace Spring.Context.Support
 
         private static XmlElement Load(string location)
         {
-            const string config = "config://", file = "file://";
+            const string config = "config://";
             if (location.StartsWith(config, StringComparison.OrdinalIgnoreCase))
             {
                 var section = ConfigurationManager.GetSection(location.Substring(config.Length)) as XmlElement;
@@ -34,8 +34,6 @@ namespace Spring.Context.Support
                     throw new ConfigurationErrorsException("No configuration section '" + location.Substring(config.Length) + "'");
                 return section;
             }
-            if (location.StartsWith(file, StringComparison.OrdinalIgnoreCase))
-                location = location.Substring(file.Length);
             var document = new XmlDocument();
             document.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, location));
             return document.DocumentElement;

@@ -1,7 +1,6 @@
 // Stand-in for Spring.NET's DefaultListableObjectFactory (Spring.Core): the object container that makes, wires
 // and keeps the objects, written from this repository's callers and configs.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -76,13 +75,13 @@ namespace Spring.Objects.Factory.Support
             return result;
         }
 
-        /// <summary>Makes the singletons that are not lazy, as a context does when it starts.</summary>
+        /// <summary>Makes the singletons, as a context does when it starts.</summary>
         internal void PreInstantiateSingletons()
         {
             foreach (var name in names.ToArray())
             {
                 ObjectDefinition definition;
-                if (definitions.TryGetValue(name, out definition) && definition.IsSingleton && !definition.IsLazyInit)
+                if (definitions.TryGetValue(name, out definition) && definition.IsSingleton)
                     GetObject(name);
             }
         }
@@ -90,22 +89,14 @@ namespace Spring.Objects.Factory.Support
         private object CreateObject(ObjectDefinition definition)
         {
             var args = definition.ConstructorArgs
-                .Select(a => new ArgumentValue { Index = a.Index, Name = a.Name, Value = Resolve(a.Value) })
+                .Select(a => new ArgumentValue { Name = a.Name, Value = Resolve(a.Value) })
                 .ToList();
             object instance;
             if (definition.FactoryMethod != null)
             {
-                object factory = null;
-                Type factoryType;
-                if (definition.FactoryObject != null)
-                {
-                    factory = GetObject(definition.FactoryObject);
-                    factoryType = factory.GetType();
-                }
-                else
-                    factoryType = TypeResolver.Resolve(definition.TypeName);
-                var flags = BindingFlags.Public | BindingFlags.NonPublic | (factory == null ? BindingFlags.Static : BindingFlags.Instance);
-                var methods = factoryType.GetMethods(flags | BindingFlags.FlattenHierarchy)
+                var factory = GetObject(definition.FactoryObject);
+                var factoryType = factory.GetType();
+                var methods = factoryType.GetMethods(AnyInstance)
                     .Where(m => m.Name == definition.FactoryMethod).ToArray<MethodBase>();
                 object[] values;
                 var method = Bind(methods, args, out values, factoryType.FullName + "." + definition.FactoryMethod);
@@ -121,8 +112,7 @@ namespace Spring.Objects.Factory.Support
 
             foreach (var property in definition.Properties)
             {
-                var info = instance.GetType().GetProperty(property.Key, BindingFlags.Public | BindingFlags.Instance)
-                    ?? instance.GetType().GetProperty(property.Key, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                var info = instance.GetType().GetProperty(property.Key, BindingFlags.Public | BindingFlags.Instance);
                 if (info == null)
                     throw new InvalidOperationException("Type " + instance.GetType().FullName + " has no property '" + property.Key + "'");
                 object value;
@@ -148,15 +138,12 @@ namespace Spring.Objects.Factory.Support
             return factoryObject != null ? factoryObject.GetObject() : instance;
         }
 
-        /// <summary>Turns refs, inner objects and lists into objects; literal strings stay strings until the target type is known.</summary>
+        /// <summary>Turns refs and lists into objects; literal strings stay strings until the target type is known.</summary>
         private object Resolve(object value)
         {
             var reference = value as ObjectReference;
             if (reference != null)
                 return GetObject(reference.Name);
-            var inner = value as ObjectDefinition;
-            if (inner != null)
-                return CreateObject(inner);
             var list = value as ManagedList;
             if (list != null)
             {
@@ -176,29 +163,18 @@ namespace Spring.Objects.Factory.Support
             foreach (var candidate in candidates)
             {
                 var parameters = candidate.GetParameters();
-                bool trailingParams = parameters.Length == args.Count + 1
-                    && parameters[parameters.Length - 1].IsDefined(typeof(ParamArrayAttribute), false);
-                if (parameters.Length != args.Count && !trailingParams)
+                if (parameters.Length != args.Count)
                     continue;
 
                 var slots = new object[parameters.Length];
                 var filled = new bool[parameters.Length];
-                int score = 0, next = 0;
+                int score = 0;
                 bool fits = true;
                 foreach (var arg in args)
                 {
-                    int position;
-                    if (arg.Index.HasValue)
-                        position = arg.Index.Value;
-                    else if (arg.Name != null)
-                        position = Array.FindIndex(parameters, p => p.Name == arg.Name);
-                    else
-                    {
-                        while (next < filled.Length && filled[next]) next++;
-                        position = next;
-                    }
+                    int position = Array.FindIndex(parameters, p => p.Name == arg.Name);
                     int argScore;
-                    if (position < 0 || position >= args.Count || filled[position]
+                    if (position < 0 || filled[position]
                         || !TryConvert(arg.Value, parameters[position].ParameterType, out slots[position], out argScore))
                     {
                         fits = false;
@@ -209,8 +185,6 @@ namespace Spring.Objects.Factory.Support
                 }
                 if (!fits)
                     continue;
-                if (trailingParams)
-                    slots[parameters.Length - 1] = Array.CreateInstance(parameters[parameters.Length - 1].ParameterType.GetElementType(), 0);
                 if (score < bestScore)
                 {
                     best = candidate;
@@ -228,9 +202,6 @@ namespace Spring.Objects.Factory.Support
         {
             result = value;
             score = 0;
-            if (value == null)
-                return !target.IsValueType || Nullable.GetUnderlyingType(target) != null;
-
             var list = value as ManagedList;
             if (list != null)
                 return TryConvertList(list, target, out result, out score);
@@ -240,11 +211,6 @@ namespace Spring.Objects.Factory.Support
             {
                 score = value.GetType() == target ? 0 : 1;
                 return target.IsInstanceOfType(value);
-            }
-            if (target == typeof(object))
-            {
-                score = 2;
-                return true;
             }
             score = 1;
             try
@@ -266,38 +232,23 @@ namespace Spring.Objects.Factory.Support
             }
         }
 
+        /// <summary>Converts a list to an array of the target's element type.</summary>
         private static bool TryConvertList(ManagedList list, Type target, out object result, out int score)
         {
-            result = null;
             score = 1;
-            Type element = null;
-            if (target.IsArray)
-                element = target.GetElementType();
-            else if (target.IsGenericType && target.GetGenericArguments().Length == 1
-                     && target.IsAssignableFrom(typeof(List<>).MakeGenericType(target.GetGenericArguments())))
-                element = target.GetGenericArguments()[0];
-            else if (target.IsAssignableFrom(typeof(ArrayList)))
-                element = typeof(object);
-            else
+            result = null;
+            if (!target.IsArray)
                 return false;
-
-            var items = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(element));
-            foreach (var item in list)
+            var array = Array.CreateInstance(target.GetElementType(), list.Count);
+            for (var i = 0; i < list.Count; i++)
             {
                 object converted;
                 int itemScore;
-                if (!TryConvert(item, element, out converted, out itemScore))
+                if (!TryConvert(list[i], target.GetElementType(), out converted, out itemScore))
                     return false;
-                items.Add(converted);
+                array.SetValue(converted, i);
             }
-            if (target.IsArray)
-            {
-                var array = Array.CreateInstance(element, items.Count);
-                items.CopyTo(array, 0);
-                result = array;
-            }
-            else
-                result = element == typeof(object) && !target.IsGenericType ? new ArrayList(items) : items;
+            result = array;
             return true;
         }
 

@@ -8,7 +8,6 @@ namespace Spring.Objects.Factory.Support
     {
         public string TypeName;
         public bool IsSingleton = true;
-        public bool IsLazyInit;
         public string InitMethod;
         public string FactoryMethod;
         public string FactoryObject;
@@ -16,10 +15,9 @@ namespace Spring.Objects.Factory.Support
         public readonly List<KeyValuePair<string, object>> Properties = new List<KeyValuePair<string, object>>();
     }
 
-    /// <summary>A constructor (or factory method) argument, placed by index, by name or by order.</summary>
+    /// <summary>A constructor (or factory method) argument, placed by its parameter's name.</summary>
     internal class ArgumentValue
     {
-        public int? Index;
         public string Name;
         public object Value;
     }

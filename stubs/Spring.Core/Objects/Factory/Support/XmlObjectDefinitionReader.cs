@@ -4,26 +4,20 @@ using System.Xml;
 namespace Spring.Objects.Factory.Support
 {
     /// <summary>
-    /// Reads &lt;object id|name type singleton lazy-init init-method factory-method factory-object&gt; with
-    /// &lt;constructor-arg index|name value|ref&gt; and &lt;property name value|ref&gt;; a value may also be a
-    /// child &lt;value&gt;, &lt;ref object="..."/&gt;, &lt;list&gt;, &lt;null/&gt; or an inner &lt;object&gt;.
+    /// Reads &lt;object id type singleton init-method factory-method factory-object&gt; with
+    /// &lt;constructor-arg name value|ref&gt; and &lt;property name value|ref&gt;; a value may also be a
+    /// child &lt;list&gt; of &lt;value&gt;s.
     /// </summary>
     internal static class XmlObjectDefinitionReader
     {
         public static void Load(XmlElement objects, DefaultListableObjectFactory factory)
         {
-            int anonymous = 0;
             foreach (XmlNode node in objects.ChildNodes)
             {
                 var element = node as XmlElement;
                 if (element == null || element.LocalName != "object")
                     continue;
-                var name = element.GetAttribute("id");
-                if (name == "")
-                    name = element.GetAttribute("name").Split(',')[0].Trim();
-                if (name == "")
-                    name = element.GetAttribute("type") + "#" + anonymous++;
-                factory.RegisterObjectDefinition(name, ParseObject(element));
+                factory.RegisterObjectDefinition(element.GetAttribute("id"), ParseObject(element));
             }
         }
 
@@ -33,7 +27,6 @@ namespace Spring.Objects.Factory.Support
             {
                 TypeName = Attribute(element, "type"),
                 IsSingleton = element.GetAttribute("singleton") != "false",
-                IsLazyInit = element.GetAttribute("lazy-init") == "true",
                 InitMethod = Attribute(element, "init-method"),
                 FactoryMethod = Attribute(element, "factory-method"),
                 FactoryObject = Attribute(element, "factory-object"),
@@ -44,15 +37,7 @@ namespace Spring.Objects.Factory.Support
                 if (child == null)
                     continue;
                 if (child.LocalName == "constructor-arg")
-                {
-                    var index = Attribute(child, "index");
-                    definition.ConstructorArgs.Add(new ArgumentValue
-                    {
-                        Index = index == null ? (int?)null : int.Parse(index),
-                        Name = Attribute(child, "name"),
-                        Value = ParseValue(child),
-                    });
-                }
+                    definition.ConstructorArgs.Add(new ArgumentValue { Name = child.GetAttribute("name"), Value = ParseValue(child) });
                 else if (child.LocalName == "property")
                     definition.Properties.Add(new System.Collections.Generic.KeyValuePair<string, object>(child.GetAttribute("name"), ParseValue(child)));
             }
@@ -81,12 +66,6 @@ namespace Spring.Objects.Factory.Support
             {
                 case "value":
                     return element.InnerText;
-                case "ref":
-                    return new ObjectReference { Name = element.GetAttribute("object") };
-                case "null":
-                    return null;
-                case "object":
-                    return ParseObject(element);
                 case "list":
                     var list = new ManagedList();
                     foreach (XmlNode node in element.ChildNodes)
