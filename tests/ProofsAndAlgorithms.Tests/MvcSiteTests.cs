@@ -23,17 +23,6 @@ namespace ProofsAndAlgorithms.Tests
     {
         static readonly string Site = Path.Combine(ProgramRunner.Root, "025_MvcWebApp");
 
-        static Process StartQuiet(string file, string args, string workDir)
-        {
-            var p = Process.Start(new ProcessStartInfo(file, args)
-            {
-                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = workDir,
-            });
-            p.BeginOutputReadLine();
-            p.BeginErrorReadLine();
-            return p;
-        }
-
         static string Get(string path)
         {
             using (var web = new WebClient()) return web.DownloadString("http://127.0.0.1:8025" + path);
@@ -55,8 +44,8 @@ namespace ProofsAndAlgorithms.Tests
             var log = Path.Combine(Site, "App_Data", "error.log");
             var logBefore = ReadShared(log).Length;
 
-            var fastCgi = StartQuiet("fastcgi-mono-server4", "/applications=/:" + Site + " /socket=tcp:127.0.0.1:9025", run);
-            var nginx = StartQuiet("nginx", "-p " + run + "/ -c " + Path.Combine(Site, "nginx.conf"), run);
+            var fastCgi = ProgramRunner.StartQuiet("fastcgi-mono-server4", "/applications=/:" + Site + " /socket=tcp:127.0.0.1:9025", run);
+            var nginx = ProgramRunner.StartQuiet("nginx", "-p " + run + "/ -c " + Path.Combine(Site, "nginx.conf"), run);
             try
             {
                 string projects = null;

@@ -37,6 +37,18 @@ namespace ProofsAndAlgorithms.Tests
             return Process.Start(info);
         }
 
+        /// <summary>Starts a system program whose output is read and dropped.</summary>
+        public static Process StartQuiet(string file, string args, string workDir = null)
+        {
+            var p = Process.Start(new ProcessStartInfo(file, args)
+            {
+                UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true, WorkingDirectory = workDir ?? "",
+            });
+            p.BeginOutputReadLine();
+            p.BeginErrorReadLine();
+            return p;
+        }
+
         /// <summary>Runs the program with the given input to its end; returns its output.</summary>
         public static string Run(string exePath, string input = "", string args = "", int timeoutMs = 60000)
         {

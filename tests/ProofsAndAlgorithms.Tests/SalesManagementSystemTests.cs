@@ -88,9 +88,7 @@ namespace ProofsAndAlgorithms.Tests
             for (int n = 70; ; n++)
             {
                 if (File.Exists("/tmp/.X" + n + "-lock") || File.Exists("/tmp/.X11-unix/X" + n)) continue;
-                var p = Process.Start(new ProcessStartInfo("Xvfb", ":" + n + " -nolisten tcp") { UseShellExecute = false, RedirectStandardError = true });
-                p.ErrorDataReceived += (s, e) => { };
-                p.BeginErrorReadLine();
+                var p = ProgramRunner.StartQuiet("Xvfb", ":" + n + " -nolisten tcp");
                 for (int i = 0; i < 100 && !p.HasExited && !File.Exists("/tmp/.X11-unix/X" + n); i++) Thread.Sleep(100);
                 if (p.HasExited) continue;
                 Environment.SetEnvironmentVariable("DISPLAY", ":" + n);
