@@ -19,6 +19,7 @@ namespace IocInCSharp
 
             foreach (XmlNode childNode in section.ChildNodes)
             {
+                if (childNode.NodeType != XmlNodeType.Element) continue;
                 // object
                 ObjectInfo objectInfo = new ObjectInfo();
 
@@ -28,10 +29,10 @@ namespace IocInCSharp
                 objectInfo.assemblyName = (childNode.Attributes["assembly"] as XmlNode).Value;
                 objectInfo.typeName     = (childNode.Attributes["typeName"] as XmlNode).Value;
 
-                // Every child of an object element is read as a property, so comments or text
-                // nodes inside it would also need these attributes.
+                // Every child element of an object element is read as a property; comments are skipped.
                 foreach(XmlNode propChildNode in childNode)
                 {
+                    if (propChildNode.NodeType != XmlNodeType.Element) continue;
                     // property
                     PropertyInfo propInfo = new PropertyInfo();
 

@@ -100,7 +100,7 @@ public static class ___Helper
     /// <returns></returns>
     public static uint Next(this uint num, uint min = 0, uint max = 0)
     {
-        return (uint)Random((int)num, (int)min, (int)max);
+        return (uint)Random((int)num, (int)min, max == 0 ? int.MinValue : (int)max);
     }
     #endregion
 
@@ -736,7 +736,7 @@ public static class ___Helper
         try
         {
             var filepath = Path.GetDirectoryName(path);
-            if (!Directory.Exists(filepath))
+            if (!string.IsNullOrEmpty(filepath) && !Directory.Exists(filepath))
                 Directory.CreateDirectory(filepath);
         }
         catch (Exception ex)
@@ -868,9 +868,8 @@ public static class ___Helper
     /// <returns></returns>  
     public static long GetTimestamp()
     {
-        // Shifts local now back by eight hours before measuring, so it differs from
-        // DateTime.Now.GetTimestamp() by 28,800,000 ms.
-        return (long)((DateTime.Now.AddHours(-8) - timeStampbase).TotalMilliseconds);
+        // Measured from UTC now, so the result does not depend on the machine's time zone.
+        return (long)((DateTime.UtcNow - timeStampbase).TotalMilliseconds);
     }
 
     /// <summary>
@@ -961,10 +960,12 @@ public static class ___Helper
         var tempfile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "____SPEAKVBS___" + ((uint)Environment.TickCount % 30).ToString() + ".vbs");
         var enc = Encoding.GetEncoding("GB2312");
         File.WriteAllBytes(tempfile, enc.GetBytes(str));
-        var process = Process.Start(tempfile);
-        // With sync the caller blocks until the script exits; otherwise it returns at once.
-        if (sync)
-            process.WaitForExit();
+        using (var process = Process.Start(tempfile))
+        {
+            // With sync the caller blocks until the script exits; otherwise it returns at once.
+            if (sync)
+                process.WaitForExit();
+        }
     }
     #endregion
 }

@@ -72,7 +72,7 @@ namespace ProjectBase.SpringDaoGen
 			Dictionary<int, string> cstrArgs = new Dictionary<int, string>();
 			foreach (Type t in types)
 			{
-				foreach (ConstructorInfo ci in t.GetConstructors())
+				foreach (ConstructorInfo ci in t.GetConstructors().OrderByDescending(c => c.GetParameters().Length).Take(1))
 				{
 					cstrArgs.Clear();
 					foreach (ParameterInfo pi in ci.GetParameters())
@@ -81,8 +81,8 @@ namespace ProjectBase.SpringDaoGen
 							cstrArgs.Add(pi.Position, pi.ParameterType.GetGenericArguments().First().Name + "Dao");
 					}
 					
-					// One object element is written per constructor, all with the same id, so a
-					// controller with several constructors produces duplicate ids.
+					// One object element is written per controller, for its constructor with the most
+					// parameters.
 					AddControllerObject(xmlController, t, cstrArgs);
 				}
 			}

@@ -17,12 +17,10 @@ namespace IocInCSharp {
                 new BinaryServerFormatterSinkProvider();
             IClientChannelSinkProvider clientSinkProvider = new BinaryClientFormatterSinkProvider();
 
-            //Reset to allow transferring serialized user objects, 
-            //such as delegates.
-            //Default type filter level is TypeFilterLevel.Low, 
+            //Keep the default type filter level, TypeFilterLevel.Low, 
             //which doesn't allow user classes to be sent across channels 
-            //as arguments in parameters.
-            serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Full;
+            //as arguments in parameters; the calls below pass only strings.
+            serverSinkProvider.TypeFilterLevel = TypeFilterLevel.Low;
 
             //Set the channel properties; the port comes from the config file.
             IDictionary ht = new Hashtable();

@@ -63,7 +63,7 @@ namespace ProofsAndAlgorithms.Tests
         public void ConfigHandlerReadsObjectsAndTheirProperties()
         {
             var doc = new XmlDocument();
-            doc.LoadXml("<objects><object name='a' assembly='SayHello.dll' typeName='IocInCSharp.SayHello'>" +
+            doc.LoadXml("<objects><!-- a --><object name='a' assembly='SayHello.dll' typeName='IocInCSharp.SayHello'><!-- its generator -->" +
                 "<property name='HelloGenerator' assembly='HelloGenerator.dll' typeName='IocInCSharp.EnHelloGenerator'/>" +
                 "</object><object name='b' assembly='B.dll' typeName='B'/></objects>");
             var objects = (ArrayList)Field(new ConfigHandler().Create(null, null, doc.DocumentElement), "Objects");

@@ -75,6 +75,12 @@ namespace ProofsAndAlgorithms.Tests
         }
 
         [Fact]
+        public void FindProductsRefusesAQueryTheServerDoesNotHold()
+        {
+            Assert.Throws<ArgumentException>(() => server.Service.FindProducts("from UProductDTO", null));
+        }
+
+        [Fact]
         public void ProvideServiceBeforeBuildSpringContextThrows()
         {
             var ex = Assert.Throws<ApplicationException>(() => ServiceFactory.ProvideService("UProductService"));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -27,6 +28,7 @@ namespace ProofsAndAlgorithms.Tests
         {
             Assert.Equal(DayOfWeek.Wednesday, Converters.To<DayOfWeek>("3"));
             Assert.Equal(3, Converters.ChangeType(3L, typeof(DayOfWeek)));
+            Assert.Equal(DayOfWeek.Wednesday, Converters.To<DayOfWeek?>("3"));
         }
 
         [Fact]
@@ -88,6 +90,7 @@ namespace ProofsAndAlgorithms.Tests
             Assert.Equal(new Day(new DateTime(2024, 3, 3), new DateTime(2024, 3, 3, 23, 59, 59)), week[6]);
             Assert.Equal(new[] { new DateTime(2024, 1, 1), new DateTime(2024, 1, 2) }, slice.GetDaysBetween());
             Assert.Equal(1.5833, slice.Days, 4);
+            Assert.Single(new HashSet<TimeSlice> { slice, new TimeSlice(slice.Start, slice.End) });
         }
 
         [Theory]

@@ -4,6 +4,7 @@ using System.Web.Mvc;
 using System.Web.Routing;
 using Spring.Context;
 using Spring.Context.Support;
+using Spring.Objects.Factory;
 
 namespace KMS.Web.Controllers
 {
@@ -13,7 +14,7 @@ namespace KMS.Web.Controllers
 
 		/// <summary>
 		/// Resolves the Spring object named after the route, for example "News" gives
-		/// "NewsController".
+		/// "NewsController". A name with no such object is not found (404); other errors pass on.
 		/// </summary>
 		public override IController CreateController(RequestContext requestContext, string controllerName)
 		{
@@ -21,7 +22,7 @@ namespace KMS.Web.Controllers
 			{
 				return (IController) SpringContext.GetObject(controllerName + "Controller");
 			}
-			catch (Exception)
+			catch (NoSuchObjectDefinitionException)
 			{
 				throw new HttpException(404, "resource not found");
 			}

@@ -23,8 +23,8 @@ namespace Spring
         /// <param name="type"></param>
         private static void InitCache(Type type)
         {
-            // Only the build is locked; readers index the maps without the lock, so the three maps
-            // must be added together for a type to be seen as cached.
+            // The build and the readers' lookups of a type's entry run under this lock; the three
+            // maps must be added together for a type to be seen as cached.
             lock (_cache)
             {
                 // Checks only _cache, so adding to it before the other two maps would let a later
@@ -64,7 +64,7 @@ namespace Spring
         public static List<EnumData> GetEnumNameList(Type type)
         {
             InitCache(type);
-            return _cache[type];
+            lock (_cache) return _cache[type];
         }
 
 
@@ -77,7 +77,8 @@ namespace Spring
                 return null;
             name = name.ToLower();
             InitCache(type);
-            Dictionary<string, EnumData> dic = dicCacheLowerName[type];
+            Dictionary<string, EnumData> dic;
+            lock (_cache) dic = dicCacheLowerName[type];
             if (!dic.ContainsKey(name))
                 return null;
             return dic[name];
@@ -92,7 +93,8 @@ namespace Spring
 
             InitCache(type);
 
-            Dictionary<string, EnumData> dic = dicCacheLowerName[type];
+            Dictionary<string, EnumData> dic;
+            lock (_cache) dic = dicCacheLowerName[type];
             if (!dic.ContainsKey(name))
                 return null;
             return dic[name];
@@ -127,7 +129,7 @@ namespace Spring
         public static Dictionary<string, EnumData> GetEnumNameDic(Type type)
         {
             InitCache(type);
-            return dicCache[type];
+            lock (_cache) return dicCache[type];
         }
 
 
@@ -146,7 +148,7 @@ namespace Spring
             Dictionary<string, EnumData> dic = EnumHelper.GetEnumNameDic(enumType);
             if (ignoreCase)
             {
-                dic = dicCacheLowerName[enumType];
+                lock (_cache) dic = dicCacheLowerName[enumType];
                 // A null name throws here when ignoreCase is true; with ignoreCase false,
                 // ContainsKey throws instead.
                 name = name.ToLower();

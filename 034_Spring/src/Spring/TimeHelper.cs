@@ -6,7 +6,7 @@ public static class TimeHelper
 {
     public static DateTime GetTimestamp(long value) => ___Helper.ToTimestampTime(value);
 
-    public static long GetTimestamp() => ___Helper.GetTimestamp(DateTime.Now.AddHours(-8));
+    public static long GetTimestamp() => ___Helper.GetTimestamp(DateTime.UtcNow);
 
     public static long GetTimestamp(DateTime time) => ___Helper.GetTimestamp(time);
 

@@ -59,7 +59,7 @@ namespace System
                     var pytes = new Type[param.Length];
                     for (int i = 0; i < param.Length; i++)
                     {
-                        pytes[i] = GetRealType(param[i]);
+                        if (param[i] != null) pytes[i] = GetRealType(param[i]);
                     }
                     type.GetMembers(BindingFlags.Instance | BindingFlags.CreateInstance);
                     // Always uses the first public constructor, whatever the argument types are,

@@ -17,12 +17,13 @@ namespace ProjectBase.Web.NHibernate
 			get
 			{
 				var context = HttpContext.Current;
-				// The getter subscribes to EndRequest on every call while no session is stored, so
-				// several reads may add several handlers.
+				// The getter subscribes to EndRequest while no session is stored; the handler is taken
+				// off first, so the pooled application instance holds it once.
 				var currentSession = context.Items[CurrentSessionKey] as ISession;
 
 				if (currentSession == null)
 				{
+					context.ApplicationInstance.EndRequest -= ApplicationInstance_EndRequest;
 					context.ApplicationInstance.EndRequest += ApplicationInstance_EndRequest;
 				}
 
@@ -37,8 +38,8 @@ namespace ProjectBase.Web.NHibernate
 
 		private void ApplicationInstance_EndRequest(object sender, EventArgs e)
 		{
-			// Reading Session here may subscribe again when it is empty; only a stored session is
-			// closed and removed.
+			// Reading Session here keeps the one subscription when it is empty; only a stored
+			// session is closed and removed.
 			var session = this.Session;
 			if (session != null)
 			{

@@ -78,6 +78,7 @@ namespace SpringClient.Service
 				//Report the Error
 				Console.WriteLine(@"Failed to Initialize the Spring context.");
 				System.Diagnostics.Trace.WriteLine(ex.Message);
+				throw;
 			}
 		}
 	}

@@ -137,7 +137,7 @@ namespace Spring.Date
         }
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Start.GetHashCode() ^ End.GetHashCode();
         }
         /// <summary>
         /// Both end months are counted: January to March of the same year gives 3.

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace Spring.Drawing
 {
@@ -191,7 +192,7 @@ namespace Spring.Drawing
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Min.X.GetHashCode() ^ Min.Y.GetHashCode() ^ Max.X.GetHashCode() ^ Max.Y.GetHashCode();
         }
 
         public Vector2D Center
@@ -231,18 +232,18 @@ namespace Spring.Drawing
             }
         }
         /// <summary>
-        /// Expects four comma-separated numbers in the order written by ToString: MinX, MinY, MaxX,
-        /// MaxY. Fields are set directly, so inverted values are not swapped, and fewer than four
-        /// parts throws.
+        /// Expects four comma-separated invariant-culture numbers in the order written by ToString:
+        /// MinX, MinY, MaxX, MaxY. Fields are set directly, so inverted values are not swapped, and
+        /// fewer than four parts throws.
         /// </summary>
         public static RectangleD FromString(string target)
         {
             string[] vs = target.Split(',');
             RectangleD d = new RectangleD();
-            d.Min.X = Convert.ToDouble(vs[0]);
-            d.Min.Y = Convert.ToDouble(vs[1]);
-            d.Max.X = Convert.ToDouble(vs[2]);
-            d.Max.Y = Convert.ToDouble(vs[3]);
+            d.Min.X = Convert.ToDouble(vs[0], CultureInfo.InvariantCulture);
+            d.Min.Y = Convert.ToDouble(vs[1], CultureInfo.InvariantCulture);
+            d.Max.X = Convert.ToDouble(vs[2], CultureInfo.InvariantCulture);
+            d.Max.Y = Convert.ToDouble(vs[3], CultureInfo.InvariantCulture);
             return d;
 
         }
@@ -252,10 +253,10 @@ namespace Spring.Drawing
         /// </summary>
         public override string ToString()
         {
-            return Min.X.ToString("##0.00000")
-                + "," + Min.Y.ToString("##0.00000")
-                + "," + Max.X.ToString("##0.00000")
-                + "," + Max.Y.ToString("##0.00000");
+            return Min.X.ToString("##0.00000", CultureInfo.InvariantCulture)
+                + "," + Min.Y.ToString("##0.00000", CultureInfo.InvariantCulture)
+                + "," + Max.X.ToString("##0.00000", CultureInfo.InvariantCulture)
+                + "," + Max.Y.ToString("##0.00000", CultureInfo.InvariantCulture);
         }
 
 
@@ -469,10 +470,10 @@ namespace Spring.Drawing
         }
         public override bool Equals(object obj)
         {
-            // The hard cast throws for a non-RectangleD argument. A box that == Empty never counts
-            // as equal, even to itself.
-            RectangleD box = (RectangleD)obj;
-            if (box == Empty)
+            // A non-RectangleD argument is not equal. A box that == Empty never counts as equal,
+            // even to itself.
+            RectangleD box = obj as RectangleD;
+            if ((object)box == null || box == Empty)
                 return false;
 
             if (box.Max.X == this.Max.X && box.Max.Y == this.Max.Y && box.Min.X == this.Min.X && box.Min.Y == this.Min.Y)

@@ -465,17 +465,15 @@ namespace Spring.Util
 
         /// <summary>
         /// With create false a missing key gives default(TValue) and nothing is added. Otherwise a
-        /// new TValue is stored and returned, and the check is repeated under the lock so a
+        /// new TValue is stored and returned. Reads and the add all run under the lock, so a
         /// concurrent creator's entry is returned rather than added twice.
         /// </summary>
         public static TValue GetValue<TKey, TValue>(this Dictionary<TKey, TValue> dic, TKey key, bool create = true) where TValue : new()
         {
-            if (dic.ContainsKey(key)) return dic[key];
-            if (!create) return default(TValue);
-
             lock (dic)
             {
                 if (dic.ContainsKey(key)) return dic[key];
+                if (!create) return default(TValue);
                 TValue ret = new TValue();
                 dic.Add(key, ret);
                 return ret;

@@ -30,6 +30,9 @@ namespace Spring.Util
             {
                 System.ComponentModel.NullableConverter nullableConverter = new System.ComponentModel.NullableConverter(conversionType);
                 conversionType = nullableConverter.UnderlyingType;
+                // A number does not unbox to an enum's T?, so a nullable enum gets the enum value.
+                if (conversionType.IsEnum)
+                    return Enum.ToObject(conversionType, Convert.ChangeType(toChangeObject, Enum.GetUnderlyingType(conversionType)));
             }
             return Convert.ChangeType(toChangeObject, conversionType);
         }

@@ -6,6 +6,9 @@ namespace SpringClient.Utility.Product
 	{
 		private string SERVICE_NAME="UProductService";
 
+		// The queries that remote clients may run; their values come in as parameters.
+		private static readonly string[] QUERIES = { "from UProductDTO p where p.Name = ?" };
+
 	
 		public RpcUProductService()
 		{
@@ -34,6 +37,8 @@ namespace SpringClient.Utility.Product
 
 		public UProductDTO[] FindProducts (string queryString, object[] parameters)
 		{
+			if (Array.IndexOf(QUERIES, queryString) < 0)
+				throw new ArgumentException("Unknown query: " + queryString, "queryString");
 			return (SpringClient.Service.ServiceFactory.ProvideService(SERVICE_NAME) as IUProductService).FindProducts(queryString, parameters);
 		}
 
