@@ -1,4 +1,4 @@
-// Test data for the DAO/controller config generator (036).
+// Test data for the DAO/controller config generator (ProjectBase.SpringDaoGen).
 using System;
 using ProjectBaseSample.Domain;
 

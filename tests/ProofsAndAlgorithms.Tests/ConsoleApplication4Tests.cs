@@ -8,7 +8,7 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void PrintsALineForEachDatagram()
         {
-            var p = ProgramRunner.Start(ProgramRunner.Exe("014_ConsoleApplication4", "ConsoleApplication4.exe"));
+            var p = ProgramRunner.Start(ProgramRunner.Exe("ConsoleApplication4", "ConsoleApplication4.exe"));
             try
             {
                 using (var udp = new UdpClient())

@@ -16,7 +16,7 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void MainAppGreetsJanedoe()
         {
-            Assert.Equal("你好，janedoe！", Run("016_IocInCSharp", "IocInCSharp.exe"));
+            Assert.Equal("你好，janedoe！", Run("IocInCSharp", "IocInCSharp.exe"));
         }
 
         [Theory]
@@ -24,13 +24,13 @@ namespace ProofsAndAlgorithms.Tests
         [InlineData("enSayHello", "Hello, jdoe")]
         public void FactoryGivesTheSayHelloTheConfigNames(string name, string greeting)
         {
-            Assert.Equal(greeting, Run("048_SayHelloFactoryExample", "SayHelloFactoryExample.exe", name));
+            Assert.Equal(greeting, Run("SayHelloFactoryExample", "SayHelloFactoryExample.exe", name));
         }
 
         [Fact]
         public void FactoryGivesNullForAnUnknownName()
         {
-            Assert.Equal("no object named nobody", Run("048_SayHelloFactoryExample", "SayHelloFactoryExample.exe", "nobody"));
+            Assert.Equal("no object named nobody", Run("SayHelloFactoryExample", "SayHelloFactoryExample.exe", "nobody"));
         }
 
         [Fact]
@@ -40,7 +40,7 @@ namespace ProofsAndAlgorithms.Tests
             try
             {
                 ProgramRunner.WaitFor(server, "listening");
-                Assert.Equal("你好，jdoe！", Run("038_IocInCSharp", "RemotingClient.exe"));
+                Assert.Equal("你好，jdoe！", Run("RemotingClient", "RemotingClient.exe"));
             }
             finally { ProgramRunner.Stop(server); }
         }
@@ -49,7 +49,7 @@ namespace ProofsAndAlgorithms.Tests
         public void InterceptorRunsAroundTheGreeting()
         {
             Assert.Equal(new[] { "Before Method Call...", "你好，jdoe！", "After Method Call..." },
-                Run("018_IocInCSharp", "MethodInterceptor.exe").Split('\n'));
+                Run("MethodInterceptor", "MethodInterceptor.exe").Split('\n'));
         }
 
         [Fact]

@@ -21,7 +21,7 @@ namespace ProofsAndAlgorithms.Tests
 {
     public class MvcSiteTests
     {
-        static readonly string Site = Path.Combine(ProgramRunner.Root, "025_MvcWebApp");
+        static readonly string Site = Path.Combine(ProgramRunner.Root, "MvcWebApp");
 
         static string Get(string path)
         {

@@ -9,10 +9,10 @@ using Xunit;
 
 namespace ProofsAndAlgorithms.Tests
 {
-    /// <summary>The product server (039) under mono, and a remoting proxy to it on 127.0.0.1:8080.</summary>
+    /// <summary>The product server (SpringClient) under mono, and a remoting proxy to it on 127.0.0.1:8080.</summary>
     public class ProductServerFixture : IDisposable
     {
-        public readonly Process Server = ProgramRunner.Start(ProgramRunner.Exe("039_SpringClient", "SpringClient.exe"));
+        public readonly Process Server = ProgramRunner.Start(ProgramRunner.Exe("SpringClient", "SpringClient.exe"));
         public readonly string Output;
         public readonly RpcUProductService Service;
 

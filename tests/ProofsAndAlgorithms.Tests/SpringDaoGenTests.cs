@@ -17,7 +17,7 @@ namespace ProofsAndAlgorithms.Tests
         {
             var conf = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(conf);
-            ProgramRunner.Run(ProgramRunner.Exe("036_ProjectBaseSpringDaoGen", "ProjectBase.SpringDaoGen.exe"), "\n",
+            ProgramRunner.Run(ProgramRunner.Exe("ProjectBase.SpringDaoGen", "ProjectBase.SpringDaoGen.exe"), "\n",
                 $"\"{conf}\" {domain} DomainAliases.xml Daos.xml \"{Sample("ProjectBaseSample.Controllers")}\" Controllers.xml");
             return conf;
         }

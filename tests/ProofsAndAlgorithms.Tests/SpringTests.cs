@@ -21,13 +21,13 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void HelloExampleGreetsTheFriend()
         {
-            Assert.Equal("Hello Friend!", ProgramRunner.Run(ProgramRunner.Exe("022_SpringDotNETExample", "SpringDotNETExample.exe")).Trim());
+            Assert.Equal("Hello Friend!", ProgramRunner.Run(ProgramRunner.Exe("SpringDotNETExample", "SpringDotNETExample.exe")).Trim());
         }
 
         [Fact]
         public void ApplicationExampleDeniesBobTwiceAndLetsAliceThrough()
         {
-            using (var p = ProgramRunner.Start(ProgramRunner.Exe("026_ApplicationExample", "ApplicationExample.exe")))
+            using (var p = ProgramRunner.Start(ProgramRunner.Exe("ApplicationExample", "ApplicationExample.exe")))
             {
                 var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
                 p.WaitForExit();
@@ -39,7 +39,7 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void ThrowAdviceLogsTheExceptionThenTheProgramCatchesIt()
         {
-            var lines = Lines(ProgramRunner.Run(ProgramRunner.Exe("035_TestThrowAdvice", "TestThrowAdvice.exe")));
+            var lines = Lines(ProgramRunner.Run(ProgramRunner.Exe("TestThrowAdvice", "TestThrowAdvice.exe")));
             Assert.Equal("Hello, Taylor", lines[0]);
             Assert.EndsWith("INFO  TestThrowAdvice.SomeThrowAdvice - 记录异常", lines[1]);
             Assert.Equal("System.Exception: 发生异常...", lines[2]);

@@ -7,11 +7,11 @@ namespace ProofsAndAlgorithms.Tests
         [Fact]
         public void ClientGetsTheSumFromTheServiceHost()
         {
-            var host = ProgramRunner.Start(ProgramRunner.Exe("019_ServiceHost", "ServiceHost.exe"));
+            var host = ProgramRunner.Start(ProgramRunner.Exe("ServiceHost", "ServiceHost.exe"));
             try
             {
                 ProgramRunner.WaitFor(host, "Service is running...");
-                var output = ProgramRunner.Run(ProgramRunner.Exe("009_Client", "Client.exe"));
+                var output = ProgramRunner.Run(ProgramRunner.Exe("Client", "Client.exe"));
                 Assert.Contains("invocation result is :7", output);
             }
             finally { ProgramRunner.Stop(host); }

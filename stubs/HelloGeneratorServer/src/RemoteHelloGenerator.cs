@@ -1,4 +1,4 @@
-// Stand-in for the remote end of 038_IocInCSharp (RemotingClient): the server that publishes an
+// Stand-in for the remote end of RemotingClient (RemotingClient): the server that publishes an
 // IHelloGenerator over .NET Remoting is not part of this repository.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in for the remote end of 038_IocInCSharp (RemotingClient): publishes RemoteHelloGenerator
+// Stand-in for the remote end of RemotingClient (RemotingClient): publishes RemoteHelloGenerator
 // as http://127.0.0.1:8091/HelloGenerator, the RemoteServerUrl of the client's App.config.
 using System;
 using System.Collections;
