@@ -40,7 +40,7 @@ public enum TimeDistanceType
 /// <summary>
 /// 封装实用函数，方便编码
 /// </summary>
-public static class ___Helper
+public static class Helper
 {
     #region 随机
     /// <summary>
@@ -68,9 +68,9 @@ public static class ___Helper
         {
             // The bounds are swapped so Random.Next never sees min above max, which it would
             // reject. For example, 5.Random(10) draws from 5 to 9.
-            var __temp = min;
+            var temp = min;
             min = max;
-            max = __temp;
+            max = temp;
         }
         // The shared Random instance is not thread-safe, so every draw goes through this lock.
         lock (random)
@@ -292,8 +292,8 @@ public static class ___Helper
 
         // Writing goes to a temporary file first, so a failed write leaves the current file
         // untouched.
-        var tempfile1 = filePath + ".___tmp";
-        using (var fs = File.Create(tempfile1))
+        var tempFile = filePath + ".___tmp";
+        using (var fs = File.Create(tempFile))
         {
             fs.Write(bytes, offset, len);
             fs.Flush();
@@ -309,7 +309,7 @@ public static class ___Helper
             // destination. Until the next line runs there is no file at filePath.
             File.Move(filePath, backFile);
         }
-        File.Move(tempfile1, filePath);
+        File.Move(tempFile, filePath);
 
         if (!backup)
         {
@@ -427,9 +427,9 @@ public static class ___Helper
         }
         if (ex is System.Reflection.ReflectionTypeLoadException)
         {
-            var tps = (System.Reflection.ReflectionTypeLoadException)ex;
+            var loadException = (System.Reflection.ReflectionTypeLoadException)ex;
             msg += "\r\n   ============>>>程序集载入异常跟踪<<<============\r\n   ";
-            foreach (var ext in tps.LoaderExceptions)
+            foreach (var ext in loadException.LoaderExceptions)
             {
                 msg += "\r\n" + GetFullMessage(ext);
             }
@@ -719,10 +719,8 @@ public static class ___Helper
         }
 
         var list = new List<string>();
-        var pathtext = path;
-
         // 收集非法字符
-        foreach (var r in pathtext)
+        foreach (var r in path)
         {
             if (Path.GetInvalidPathChars().Contains(r))
                 list.Add(r.ToString());
@@ -741,8 +739,7 @@ public static class ___Helper
         }
         catch (Exception ex)
         {
-            path = ex.Message;
-            return path;
+            return ex.Message;
         }
         return null;
     }

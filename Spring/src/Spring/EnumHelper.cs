@@ -231,14 +231,14 @@ namespace Spring
         public static bool TryParse<T>(string name, out T res, bool ignoreCase = true)
         {
             object resobj;
-            bool b = TryParse(name, typeof(T), out resobj, ignoreCase);
-            if (b)
+            bool parsed = TryParse(name, typeof(T), out resobj, ignoreCase);
+            if (parsed)
             {
                 res = (T)resobj;
-                return b;
+                return parsed;
             }
             res = default(T);
-            return b;
+            return parsed;
         }
         public static T Parse<T>(string name, bool ignoreCase = true)
         {

@@ -11,10 +11,9 @@ namespace Spring
         public static string GetPYWord(string word)
         {
             string pyword = "";
-            string newWord = word;
-            for (int i = 0; i < newWord.Length; i++)
+            for (int i = 0; i < word.Length; i++)
             {
-                char c = newWord[i];
+                char c = word[i];
                 pyword += GetPYChar(c.ToString());
             }
             return pyword;
@@ -22,12 +21,12 @@ namespace Spring
 
         private static string GetPYChar(string c)
         {
-            byte[] array = new byte[2];
+            byte[] bytes = new byte[2];
             // GB2312 puts the lead byte first; for 中 the bytes are 0xD6, 0xD0 and i becomes 54992.
-            // A char GB2312 writes in one byte (ASCII) leaves array[1] at 0, so it falls under the
+            // A char GB2312 writes in one byte (ASCII) leaves bytes[1] at 0, so it falls under the
             // first threshold.
-            Encs.GB2312.GetBytes(c, 0, c.Length, array, 0);
-            int i = array[0] * 256 + array[1];
+            Encs.GB2312.GetBytes(c, 0, c.Length, bytes, 0);
+            int i = bytes[0] * 256 + bytes[1];
             // The comparisons run in ascending order, so each branch covers the range from the
             // previous threshold up to its own; i values 0 to 45216 and 55290 upward both give
             // "*".

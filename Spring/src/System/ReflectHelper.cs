@@ -56,10 +56,10 @@ namespace System
                         // or null on this path.
                         return type.GetConstructor(Type.EmptyTypes).Invoke(param);
                     }
-                    var pytes = new Type[param.Length];
+                    var paramTypes = new Type[param.Length];
                     for (int i = 0; i < param.Length; i++)
                     {
-                        if (param[i] != null) pytes[i] = GetRealType(param[i]);
+                        if (param[i] != null) paramTypes[i] = GetRealType(param[i]);
                     }
                     type.GetMembers(BindingFlags.Instance | BindingFlags.CreateInstance);
                     // Always uses the first public constructor, whatever the argument types are,
@@ -217,23 +217,23 @@ namespace System
         public static Dictionary<string, IPropertyInfo> CreatePropertyInfo<TObject, TValue>(Expression<Func<TObject, TValue>> expression)
         {
             //获取缓存标识符
-            var kguid = typeof(TObject).FullName + ":" + expression.ToString();
-            Console.WriteLine(kguid);
-            if (!_cache.ContainsKey(kguid))
+            var cacheKey = typeof(TObject).FullName + ":" + expression.ToString();
+            Console.WriteLine(cacheKey);
+            if (!_cache.ContainsKey(cacheKey))
             {
 
                 var body = expression.Body;
 
                 //表达式的定义是 ，o=>o.PropertyInfo 或者 o=>new  o.PropertyInfo
                 //1 表达式的成员是一个 属性访问表达式
-                Dictionary<string, IPropertyInfo> _propertyInfos = new Dictionary<string, IPropertyInfo>();
+                Dictionary<string, IPropertyInfo> propertyInfos = new Dictionary<string, IPropertyInfo>();
                 switch (body.NodeType)
                 {
 
                     case ExpressionType.MemberAccess:
                         {
                             var pcache = CreatePropertyName(body as MemberExpression);
-                            _propertyInfos.Add(pcache.Key, new NPropertyInfo(pcache.Value));
+                            propertyInfos.Add(pcache.Key, new NPropertyInfo(pcache.Value));
                         }
                         break;
                     case ExpressionType.New:
@@ -248,22 +248,22 @@ namespace System
                                     var pcache = CreatePropertyName(item as MemberExpression);
                                     // Two arguments resolving to the same dotted path make Add
                                     // throw.
-                                    _propertyInfos.Add(pcache.Key, new NPropertyInfo(pcache.Value));
+                                    propertyInfos.Add(pcache.Key, new NPropertyInfo(pcache.Value));
                                 }
                             }
 
                         }
                         break;
                     default:
-                        _propertyInfos = null;
-                        throw new Exception("无法识别的表达式:" + kguid);
+                        propertyInfos = null;
+                        throw new Exception("无法识别的表达式:" + cacheKey);
 
                 }
                 // Only successful parses are stored; an unrecognised expression throws before
                 // reaching here and is parsed again on every call.
-                _cache.Add(kguid, _propertyInfos);
+                _cache.Add(cacheKey, propertyInfos);
             }
-            return _cache[kguid];
+            return _cache[cacheKey];
 
         }
         /// <summary>
@@ -283,13 +283,13 @@ namespace System
 
                 // Recursion stops when the inner expression is not a member access, such as the
                 // lambda parameter, so the root object contributes no name.
-                var parentexrp = CreatePropertyName(expression.Expression as MemberExpression);
-                expr += string.IsNullOrEmpty(expr) ? parentexrp.Key : "." + parentexrp.Key;
+                var parentExpr = CreatePropertyName(expression.Expression as MemberExpression);
+                expr += string.IsNullOrEmpty(expr) ? parentExpr.Key : "." + parentExpr.Key;
             }
 
             // A field anywhere in the chain throws here, including an intermediate one such as
             // o.Field.Prop.
-            if ((expression.Member as MemberInfo) is PropertyInfo)
+            if (expression.Member is PropertyInfo)
             {
                 var prop = expression.Member as PropertyInfo;
                 expr += string.IsNullOrEmpty(expr) ? prop.Name : "." + prop.Name;

@@ -34,23 +34,23 @@ namespace Common.Logging
 
         void Debug(Action<Action<string, object>> formatMessageCallback, Exception x);
 
-        void Warn(string v);
+        void Warn(string message);
 
         void Warn(Action<Action<string>> formatMessageCallback);
 
         void Warn(Action<Action<string>> formatMessageCallback, Exception x);
 
-        void Debug(string v, Exception ex);
+        void Debug(string message, Exception ex);
 
-        void Warn(string v, Exception ex);
+        void Warn(string message, Exception ex);
 
-        void Debug(string v);
+        void Debug(string message);
 
-        void Error(string v, Exception ex);
+        void Error(string message, Exception ex);
 
-        void Trace(string v);
+        void Trace(string message);
 
-        void ErrorFormat(string v, Exception ex);
+        void ErrorFormat(string format, Exception ex);
 
         /// <summary>
         /// The parameters array is a params argument, so callers may pass none, several, or an
@@ -64,6 +64,6 @@ namespace Common.Logging
 
         void Fatal(string message);
 
-        void Info(string v);
+        void Info(string message);
     }
 }

@@ -85,11 +85,11 @@ namespace Common.Logging
         {
         }
 
-        public void Debug(string v, Exception ex)
+        public void Debug(string message, Exception ex)
         {
         }
 
-        public void Debug(string v)
+        public void Debug(string message)
         {
         }
 
@@ -109,7 +109,7 @@ namespace Common.Logging
         {
         }
 
-        public void Error(string v, Exception ex)
+        public void Error(string message, Exception ex)
         {
         }
 
@@ -117,7 +117,7 @@ namespace Common.Logging
         {
         }
 
-        public void ErrorFormat(string v, Exception ex)
+        public void ErrorFormat(string format, Exception ex)
         {
         }
 
@@ -129,19 +129,19 @@ namespace Common.Logging
         {
         }
 
-        public void Info(string v)
+        public void Info(string message)
         {
         }
 
-        public void Trace(string v)
+        public void Trace(string message)
         {
         }
 
-        public void Warn(string v)
+        public void Warn(string message)
         {
         }
 
-        public void Warn(string v, Exception ex)
+        public void Warn(string message, Exception ex)
         {
         }
 

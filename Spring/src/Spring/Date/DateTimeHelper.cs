@@ -6,27 +6,23 @@ namespace Spring.Date
 {
     public static class DateTimeHelper
     {
-        /// <summary>
-        /// The names are swapped: end holds midnight (the range start) and start holds 23:59:59
-        /// (the range end), so Day gets (midnight, 23:59:59).
-        /// </summary>
         public static Day GetThisDay(this DateTime date)
         {
-            DateTime end = RemoveTime(date);
-            DateTime start = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59);
-            return new Day(end, start);
+            DateTime start = RemoveTime(date);
+            DateTime end = new DateTime(date.Year, date.Month, date.Day, 23, 59, 59);
+            return new Day(start, end);
         }
         public static Day GetThisMinute(this DateTime date)
         {
-            DateTime end = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 0);
-            DateTime start = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 59);
-            return new Day(end, start);
+            DateTime start = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 0);
+            DateTime end = new DateTime(date.Year, date.Month, date.Day, date.Hour, date.Minute, 59);
+            return new Day(start, end);
         }
         public static TimeSlice GetTodayNow(this DateTime date)
         {
-            DateTime end = RemoveTime(date);
-            DateTime start = DateTime.Now;
-            return new Day(end, start);
+            DateTime start = RemoveTime(date);
+            DateTime end = DateTime.Now;
+            return new Day(start, end);
         }
 
         public static Week GetThisWeek(this DateTime date)
@@ -49,8 +45,8 @@ namespace Spring.Date
 
             // This holds the number of days in the month, e.g. 29 for February 2024, so end is the
             // last day at 23:59:59.
-            int hours = DateTime.DaysInMonth(date.Year, date.Month);
-            DateTime end = new DateTime(date.Year, date.Month, hours, 23, 59, 59);
+            int daysInMonth = DateTime.DaysInMonth(date.Year, date.Month);
+            DateTime end = new DateTime(date.Year, date.Month, daysInMonth, 23, 59, 59);
 
             return new Month(start, end);
         }
@@ -76,9 +72,9 @@ namespace Spring.Date
         
         public static int WeekOfYear(this DateTime date)
         {
-            var v = CultureInfo.CurrentCulture;
-            Calendar calendar = v.Calendar;
-            CalendarWeekRule calendarWeekRule = v.DateTimeFormat.CalendarWeekRule;
+            var culture = CultureInfo.CurrentCulture;
+            Calendar calendar = culture.Calendar;
+            CalendarWeekRule calendarWeekRule = culture.DateTimeFormat.CalendarWeekRule;
             return calendar.GetWeekOfYear(date, calendarWeekRule, DayOfWeek.Monday);
         }
 
@@ -144,11 +140,11 @@ namespace Spring.Date
         /// </summary>
         public int MonthBetween()
         {
-            int b = Start.Year;
-            int d = Start.Month;
-            int a = End.Year;
-            int c = End.Month;
-            return (a - b) * 12 + (c - d) + 1;
+            int startYear = Start.Year;
+            int startMonth = Start.Month;
+            int endYear = End.Year;
+            int endMonth = End.Month;
+            return (endYear - startYear) * 12 + (endMonth - startMonth) + 1;
         }
         public double Days
         {
@@ -231,11 +227,11 @@ namespace Spring.Date
         }
         public List<Minute> GetMinutes()
         {
-            List<DateTime> days = SpiltByMinute();
+            List<DateTime> minutes = SpiltByMinute();
             List<Minute> result = new List<Minute>();
-            for (var i = 0; i < days.Count - 1; i++)
+            for (var i = 0; i < minutes.Count - 1; i++)
             {
-                result.Add(new Minute(days[i], days[i + 1]));
+                result.Add(new Minute(minutes[i], minutes[i + 1]));
             }
             return result;
         }
@@ -322,9 +318,9 @@ namespace Spring.Date
         {
             return In(date);
         }
-        public Year AddYear(int month)
+        public Year AddYear(int years)
         {
-            return new Year(this.Start.AddYears(month), this.End.AddYears(month));
+            return new Year(this.Start.AddYears(years), this.End.AddYears(years));
         }
     }
 }

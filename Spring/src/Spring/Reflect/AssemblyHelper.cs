@@ -10,17 +10,17 @@ public class AssemblyHelper
 	public static void LoadAssemblies()
 	{
 		string[] files = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll");
-		foreach (string text in files)
+		foreach (string file in files)
 		{
 			// The match is on the whole path, so any path containing this name is skipped.
-			if (text.Contains("NativeCaller.dll"))
+			if (file.Contains("NativeCaller.dll"))
 			{
 				continue;
 			}
 			// A file that fails to load is ignored so the rest still load.
 			try
 			{
-				Assembly assembly = Assembly.LoadFile(text);
+				Assembly assembly = Assembly.LoadFile(file);
 				AppDomain.CurrentDomain.Load(assembly.FullName);
 			}
 			catch

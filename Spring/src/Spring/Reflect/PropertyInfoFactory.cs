@@ -95,12 +95,11 @@ public class PropertyInfoFactory
 	{
 		MemberInfo[] members = type.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetField | BindingFlags.SetField);
 		List<IPropertyInfo> list = new List<IPropertyInfo>(members.Length);
-		MemberInfo[] array = members;
-		foreach (MemberInfo value in array)
+		foreach (MemberInfo member in members)
 		{
-			if (value is FieldInfo)
+			if (member is FieldInfo)
 			{
-				list.Add(new NFieldInfo(value as FieldInfo));
+				list.Add(new NFieldInfo(member as FieldInfo));
 			}
 		}
 		return list;
@@ -110,12 +109,11 @@ public class PropertyInfoFactory
 	{
 		MemberInfo[] members = type.GetMembers(BindingFlags.Instance | BindingFlags.Public | BindingFlags.GetProperty | BindingFlags.SetProperty);
 		List<IPropertyInfo> list = new List<IPropertyInfo>(members.Length);
-		MemberInfo[] array = members;
-		foreach (MemberInfo value in array)
+		foreach (MemberInfo member in members)
 		{
-			if (value is PropertyInfo)
+			if (member is PropertyInfo)
 			{
-				list.Add(new NPropertyInfo(value as PropertyInfo));
+				list.Add(new NPropertyInfo(member as PropertyInfo));
 			}
 		}
 		return list;
@@ -128,14 +126,14 @@ public class PropertyInfoFactory
 			return;
 		}
 		// Walk backwards so RemoveAt never shifts an index not yet visited.
-		int num = result.Count - 1;
-		while (num >= 0)
+		int index = result.Count - 1;
+		while (index >= 0)
 		{
-			if (exclude(result[num]))
+			if (exclude(result[index]))
 			{
-				result.RemoveAt(num);
+				result.RemoveAt(index);
 			}
-			num--;
+			index--;
 		}
 	}
 }

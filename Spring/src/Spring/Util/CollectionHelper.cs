@@ -161,7 +161,7 @@ namespace Spring.Util
             var list = new List<T>(count);
             // Stops at whichever comes first, count items or an empty queue, so the result may be
             // shorter than requested.
-            while (queue.Count > 0 && count > 0 && queue.Count > 0)
+            while (queue.Count > 0 && count > 0)
             {
                 list.Add(queue.Dequeue());
 
@@ -740,7 +740,7 @@ namespace Spring.Util
             // Going through uint keeps the index non-negative after the counter wraps past
             // int.MaxValue. For example, int.MinValue becomes 2147483648, which is taken modulo
             // Count.
-            mod = (int)((long)(uint)mod % list.Count);
+            mod = (int)((uint)mod % list.Count);
             return list[mod];
         }
 
@@ -748,7 +748,7 @@ namespace Spring.Util
         {
             if (list.Count == 0)
                 return default(T);
-            int seed = ___Helper.Next(0, 0, list.Count);
+            int seed = Helper.Next(0, 0, list.Count);
 
             return list[seed % list.Count];
         }

@@ -21,8 +21,7 @@ namespace Spring.Util
                 // Enums are converted to their underlying integral type. The boxed number can
                 // still be unboxed to the enum in ChangeType<T>, but a caller of this overload
                 // gets the number, not an enum value.
-                toChangeObject = Convert.ChangeType(toChangeObject, Enum.GetUnderlyingType(conversionType));
-                return toChangeObject;
+                return Convert.ChangeType(toChangeObject, Enum.GetUnderlyingType(conversionType));
             }
             // Convert.ChangeType cannot target Nullable<T>, so conversion goes to the inner type.
             // A boxed inner value unboxes to T? directly.

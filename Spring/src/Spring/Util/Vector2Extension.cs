@@ -12,35 +12,35 @@ public static class Vector2Extension
 	/// </summary>
 	public static RectangleD GetRect(this IEnumerable<Vector2D> lst)
 	{
-		double num = Double.MaxValue;
-		double num2 = Double.MinValue;
-		double num3 = Double.MaxValue;
-		double num4 = Double.MinValue;
+		double minX = Double.MaxValue;
+		double maxX = Double.MinValue;
+		double minY = Double.MaxValue;
+		double maxY = Double.MinValue;
 		foreach (Vector2D item in lst)
 		{
 			if (item == null)
 			{
 				continue;
 			}
-			if (num > item.X)
+			if (minX > item.X)
 			{
-				num = item.X;
+				minX = item.X;
 			}
-			if (num3 > item.Y)
+			if (minY > item.Y)
 			{
-				num3 = item.Y;
+				minY = item.Y;
 			}
-			if (num2 < item.X)
+			if (maxX < item.X)
 			{
-				num2 = item.X;
+				maxX = item.X;
 			}
-			if (num4 < item.Y)
+			if (maxY < item.Y)
 			{
-				num4 = item.Y;
+				maxY = item.Y;
 			}
 		}
 		// Arguments go in the order min X, min Y, max X, max Y.
-		return new RectangleD(num, num3, num2, num4);
+		return new RectangleD(minX, minY, maxX, maxY);
 	}
 
 	/// <summary>
@@ -48,33 +48,33 @@ public static class Vector2Extension
 	/// </summary>
 	public static RectangleD GetRect(this List<Vector2D> lst)
 	{
-		double num = Double.MaxValue;
-		double num2 = Double.MinValue;
-		double num3 = Double.MaxValue;
-		double num4 = Double.MinValue;
+		double minX = Double.MaxValue;
+		double maxX = Double.MinValue;
+		double minY = Double.MaxValue;
+		double maxY = Double.MinValue;
 		foreach (Vector2D item in lst)
 		{
 			if (item == null)
 			{
 				continue;
 			}
-			if (num > item.X)
+			if (minX > item.X)
 			{
-				num = item.X;
+				minX = item.X;
 			}
-			if (num3 > item.Y)
+			if (minY > item.Y)
 			{
-				num3 = item.Y;
+				minY = item.Y;
 			}
-			if (num2 < item.X)
+			if (maxX < item.X)
 			{
-				num2 = item.X;
+				maxX = item.X;
 			}
-			if (num4 < item.Y)
+			if (maxY < item.Y)
 			{
-				num4 = item.Y;
+				maxY = item.Y;
 			}
 		}
-		return new RectangleD(num, num3, num2, num4);
+		return new RectangleD(minX, minY, maxX, maxY);
 	}
 }
