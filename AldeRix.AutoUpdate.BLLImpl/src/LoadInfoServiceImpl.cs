@@ -51,8 +51,7 @@ namespace AldeRix.AutoUpdate.BLLImpl
             string[] entries = System.IO.Directory.GetFileSystemEntries(dir);
             for (int i = 0; i < entries.Length; i++)
             {
-                string fileName = Path.GetFileName(entries[i]);
-                entries[i] = fileName;
+                entries[i] = Path.GetFileName(entries[i]);
             }
             return entries;
         }

@@ -23,11 +23,11 @@ namespace IocInCSharp
                 // object
                 ObjectInfo objectInfo = new ObjectInfo();
 
-                // A missing attribute gives null, so the cast and Value throw and the whole
-                // section fails to load.
-                objectInfo.name         = (childNode.Attributes["name"] as XmlNode).Value;
-                objectInfo.assemblyName = (childNode.Attributes["assembly"] as XmlNode).Value;
-                objectInfo.typeName     = (childNode.Attributes["typeName"] as XmlNode).Value;
+                // A missing attribute gives null, so Value throws and the whole section fails to
+                // load.
+                objectInfo.name         = childNode.Attributes["name"].Value;
+                objectInfo.assemblyName = childNode.Attributes["assembly"].Value;
+                objectInfo.typeName     = childNode.Attributes["typeName"].Value;
 
                 // Every child element of an object element is read as a property; comments are skipped.
                 foreach(XmlNode propChildNode in childNode)
@@ -36,9 +36,9 @@ namespace IocInCSharp
                     // property
                     PropertyInfo propInfo = new PropertyInfo();
 
-                    propInfo.propertyName = (propChildNode.Attributes["name"] as XmlNode).Value;
-                    propInfo.assemblyName = (propChildNode.Attributes["assembly"] as XmlNode).Value;
-                    propInfo.typeName     = (propChildNode.Attributes["typeName"] as XmlNode).Value;
+                    propInfo.propertyName = propChildNode.Attributes["name"].Value;
+                    propInfo.assemblyName = propChildNode.Attributes["assembly"].Value;
+                    propInfo.typeName     = propChildNode.Attributes["typeName"].Value;
 
                     objectInfo.properties.Add(propInfo);
                 }

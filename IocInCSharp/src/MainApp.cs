@@ -6,7 +6,7 @@ namespace IocInCSharp
         {
             ISayHello sayHello = new SayHello();
             // Generator is injected through the property before SayHelloTo uses it.
-            sayHello.HelloGenerator = (IHelloGenerator)new CnHelloGenerator();
+            sayHello.HelloGenerator = new CnHelloGenerator();
             sayHello.SayHelloTo("janedoe");
         }
     }
