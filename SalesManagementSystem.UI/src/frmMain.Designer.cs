@@ -43,7 +43,7 @@ namespace SalesManagementSystem.UI
             // cmbContainers
             cmbContainers.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             cmbContainers.FormattingEnabled = true;
-            cmbContainers.Items.AddRange(new object[] { "Unity Container", "Sprint.Net" });
+            cmbContainers.Items.AddRange(new object[] { "Unity Container", "Spring.Net" });
             cmbContainers.Location = new System.Drawing.Point(103, 24);
             cmbContainers.Name = "cmbContainers";
             cmbContainers.Size = new System.Drawing.Size(169, 21);

@@ -35,7 +35,7 @@ namespace SalesManagementSystem.UI
             }
             else
             {
-                BootStrapperManager.Initialize(new SprintNetBootStrapper());
+                BootStrapperManager.Initialize(new SpringNetBootStrapper());
             }
         }
 

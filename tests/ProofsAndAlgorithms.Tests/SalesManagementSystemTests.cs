@@ -17,7 +17,7 @@ namespace ProofsAndAlgorithms.Tests
     public class SalesManagementSystemTests
     {
         [Theory]
-        [InlineData(typeof(SprintNetBootStrapper), true)]
+        [InlineData(typeof(SpringNetBootStrapper), true)]
         [InlineData(typeof(UnityBootStrapper), false)]
         public void BootStrapperResolvesGoldenCustomerByTheFormsKey(Type bootStrapper, bool sameInstance)
         {

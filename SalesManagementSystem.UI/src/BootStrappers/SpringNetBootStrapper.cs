@@ -7,7 +7,7 @@ using SalesManagementSystem.BusinessLogic;
 
 namespace SalesManagementSystem.UI.BootStrappers
 {
-    public class SprintNetBootStrapper : CommonBootStrapper
+    public class SpringNetBootStrapper : CommonBootStrapper
     {
         protected override IServiceLocator CreateServiceLocator()
         {
